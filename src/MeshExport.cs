@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// No members; attaching it adds nothing at runtime.
+/// </summary>
+public class MeshExport : MonoBehaviour
+{
+}
