@@ -8,6 +8,10 @@ public class AsyncTaskBase : IPriorityItem
 
     private int m_intervalTime;
     int m_sequence;
+    public int GetSequence()
+    {
+        return m_sequence;
+    }
 
     /// <summary>
     /// 循环次数,-1表示无限循环

@@ -387,10 +387,10 @@ public struct BigValue : IEquatable<BigValue>
 			break;
 		default:
 		{
-			// Two-letter suffixes use (power - 4) / 26 and (power - 4) % 26, so power 5 gives "ab"
-			// and 30 gives "ba". Powers above 679 index past s_allTail.
-			int num3 = (num2 - 4) / 26;
-			int num4 = (num2 - 4) % 26;
+			// Two-letter suffixes use (power - 5) / 26 and (power - 5) % 26, so power 5 gives "aa"
+			// and 31 gives "ba". Powers above 680 index past s_allTail.
+			int num3 = (num2 - 5) / 26;
+			int num4 = (num2 - 5) % 26;
 			text2 = s_allTail[num3] + s_allTail[num4];
 			break;
 		}

@@ -115,7 +115,7 @@ public class Blader : IController
         InnerTimerHelper.RemoveTimerByObject(SingletonStatic<GameTimerManager>.Instance, this);
     }
     
-    public void Prepare(SwordData swordData, StepData stepData, bool exhibit) {
+    public void Prepare(SwordData swordData, StepData stepData, bool exhibit = false) {
         m_stepData = stepData;
         m_swordData = swordData;
         m_topNodeList = m_swordData.GetTopNodeList();

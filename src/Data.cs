@@ -12,10 +12,30 @@ public enum EGamePhase //游戏阶段
 }
 public enum EOperateFace //操作面
 {
-    Front,
-    Back,
-    Left,
-    Right,
+    LieFront,
+    LieBack,
+    StandFront,
+    StandBack,
+}
+public enum ESwordDirection //刀部件方向
+{
+    Top,
+    Center,
+    Bottom,
+    Front = Top,
+}
+public enum ESwordPartType //刀部件类型
+{
+    Body,
+    Sharp,
+    Normal,
+    Follow = Normal,
+}
+[System.Flags]
+public enum ESharpData //出刃面
+{
+    Top = 1,
+    Bottom = 2,
 }
 [System.Serializable]
 public class Step //关卡步骤

@@ -65,7 +65,7 @@ public class Follower : IController
         // Also snaps the camera, so any tween in progress is overridden.
         m_transform.position = new Vector3(0, m_defaultHeight, 1);
     }
-    public void ResetCamera(Sequence sequence, EGamePhase phase, float time)
+    public void ResetCamera(Sequence sequence, EGamePhase phase, float time = 1f)
     {
         // Blocks Update from overwriting the tweened position until the sequence reaches the
         // callback.

@@ -33,7 +33,23 @@ public class SingletonStatic<T> where T : class
             if (instance == null)
             {
                 instance = Activator.CreateInstance(typeof(T)) as T;
+                (instance as SingletonStatic<T>)?.Init();
             }
         }
+    }
+
+    /// <summary>
+    /// 创建单例，已存在时什么也不做
+    /// </summary>
+    public static void CreateInstance()
+    {
+        CreateSingleton(ref _instance);
+    }
+
+    /// <summary>
+    /// Runs once, right after the instance is created.
+    /// </summary>
+    public virtual void Init()
+    {
     }
 }

@@ -320,34 +320,34 @@ public class SwordData : ISword
 		}
 	}
 
-	public Vector2Int GetValidBound(EOperateFace face, bool origin)
+	public Vector2Int GetValidBound(EOperateFace face, bool origin = true)
 	{
 		return GetValidBound(face.IsFront(), origin);
 	}
 
-	public Vector2Int GetValidBound(bool isFront, bool origin)
+	public Vector2Int GetValidBound(bool isFront, bool origin = true)
 	{
 		return new Vector2Int(GetMinIndex(isFront, origin), GetMaxIndex(isFront, origin));
 	}
 
-	public int GetMaxIndex(EOperateFace face, bool origin)
+	public int GetMaxIndex(EOperateFace face, bool origin = true)
 	{
 		return GetMaxIndex(face.IsFront(), origin);
 	}
 
-	public int GetMaxIndex(bool isFront, bool origin)
+	public int GetMaxIndex(bool isFront, bool origin = true)
 	{
 		// The front face stops one vertex short of the top bound, and the back face starts one
 		// vertex above the bottom bound, so both stay inside the closed range.
 		return (origin ? this.ValidBound : this.ValidBound_Changed).y + (isFront ? -1 : 0);
 	}
 
-	public int GetMinIndex(EOperateFace face, bool origin)
+	public int GetMinIndex(EOperateFace face, bool origin = true)
 	{
 		return GetMinIndex(face.IsFront(), origin);
 	}
 
-	public int GetMinIndex(bool isFront, bool origin)
+	public int GetMinIndex(bool isFront, bool origin = true)
 	{
 		return (origin ? this.ValidBound : this.ValidBound_Changed).x + (isFront ? 0 : 1);
 	}

@@ -1,4 +1,5 @@
 using LitJson;
+using RalriDor;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -312,6 +313,32 @@ namespace HydraStatic
 
 	public class ConfigManager : ConfigManagerBase<ConfigManager>
 	{
+        /// <summary>
+        /// Registers every table before the first load; columns in the order each row's Init reads them.
+        /// </summary>
+        public override void Init()
+        {
+            base.Init();
+            Register<uint, ResCNSErrCodeItem>("ResCNSErrCode", "id", "text");
+            Register<uint, ResCNSTextItem>("ResCNSText", "id", "str");
+            Register<uint, ResCNTErrCodeItem>("ResCNTErrCode", "id", "text");
+            Register<uint, ResCNTTextItem>("ResCNTText", "id", "str");
+            Register<uint, ResENErrCodeItem>("ResENErrCode", "id", "text");
+            Register<uint, ResENTextItem>("ResENText", "id", "str");
+            Register<uint, ResErrCodeItem>("ResErrCode", "id", "text");
+            Register<string, ResGlobalCfgItem>("ResGlobalCfg", "kname", "value");
+            Register<uint, ResNameItem>("ResName", "id", "firstName", "secondName");
+            Register<uint, ResTabooWordItem>("ResTabooWord", "id", "name");
+            Register<uint, ResTextItem>("ResText", "id", "str");
+            Register<uint, StageDataItem>("StageData", "id", "step", "brick", "weapon", "base_mat", "side_mat",
+                "grind_mat", "sharp_mat", "thickness", "width", "nose_range", "nose_height", "min_length");
+        }
+
+        static void Register<TKey, TValue>(string fileName, params string[] columns) where TValue : GenericClass<TKey>, new()
+        {
+            TableHeader[fileName] = new TableHeaderItem(fileName, () => new ConfigData<TKey, TValue>(), new List<string>(columns));
+        }
+
         /// <summary>
         /// Loads one table per frame, yielding after each. action always receives 1, and the logged
         /// cost is cumulative time since the load started, not per table.

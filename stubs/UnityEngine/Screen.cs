@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.Screen (Unity engine): the host sets the simulated screen size (portrait 1080x1920 by default).
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; } = 1080;
+        public static int height { get; set; } = 1920;
+        public static float dpi { get; set; } = 440f;
+    }
+}

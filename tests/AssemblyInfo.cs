@@ -1,0 +1,4 @@
+using Xunit;
+
+// The game keeps singletons and the engine stand-in keeps one scene: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
