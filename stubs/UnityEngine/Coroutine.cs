@@ -191,7 +191,7 @@ namespace UnityEngine
                 throw new NullReferenceException("routine is null");
             }
             GameObject go = owner.gameObject;
-            if (ReferenceEquals(go, null) || go.isAsset || !go.activeInHierarchy)
+            if (ReferenceEquals(go, null) || owner.m_destroyed || go.isAsset || !go.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;

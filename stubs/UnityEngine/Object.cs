@@ -180,12 +180,13 @@ namespace UnityEngine
         }
     }
 
-    // Instantiate's deep copy. A copied component gets its serialized fields: for game types (outside the engine
-    // stand-ins) the fields Unity serializes (public or [SerializeField], not static/readonly/[NonSerialized], of a
-    // serializable type), with [Serializable] values, arrays and List<T> copied and nulls replaced as Unity's
-    // serializer does (empty array/list/string, new [Serializable] instance); for engine stand-in types every instance
-    // field but delegates and [NonSerialized] ones, deep-copied with shared references kept shared. References to
-    // GameObjects/components inside the copied hierarchy are remapped to the copies; other references are kept.
+    // Instantiate's deep copy. A copied component (game or engine stand-in type) gets the fields Unity serializes:
+    // public or [SerializeField], not static/readonly/[NonSerialized], of a serializable type; other fields keep the
+    // values the constructor gives (runtime state starts afresh). [Serializable] values, arrays and List<T> are
+    // copied; in game fields nulls become what Unity's serializer makes of them (empty array/list/string, a new
+    // [Serializable] instance). Engine values that are not Objects (AnimationCurve, UnityEvent, ...) are copied whole:
+    // every field but delegates and [NonSerialized] ones. References to GameObjects/components inside the copied
+    // hierarchy are remapped to the copies; other references (assets, outside objects) are kept.
     internal static class ObjectCloner
     {
         private static readonly Assembly s_engineAssembly = typeof(Object).Assembly;
@@ -466,14 +467,15 @@ namespace UnityEngine
             var fields = new List<FieldInfo>();
             for (Type t = type; t != null && !IsBoundary(t); t = t.BaseType)
             {
-                bool engine = t.Assembly == s_engineAssembly;
+                // Engine values that are not Objects (AnimationCurve, UnityEvent, ...) are copied whole.
+                bool wholesale = t.Assembly == s_engineAssembly && !typeof(Object).IsAssignableFrom(t);
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsLiteral || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType) || f.FieldType.IsPointer)
                     {
                         continue;
                     }
-                    if (engine)
+                    if (wholesale)
                     {
                         fields.Add(f);
                     }
