@@ -30,24 +30,15 @@ namespace TM
         private T Create()
         {
             GameObject go = Object.Instantiate(m_prefab);
-            go.SetActive(false);
             T item = go.GetComponent<T>();
             m_onCreate?.Invoke(item);
+            go.SetActive(false);
             return item;
         }
 
         public T Spawn(Vector3 position, Quaternion rotation)
         {
-            T item = null;
-            // 跳过已被销毁的实例（例如切换场景后）
-            while (item == null && m_pool.Count > 0)
-            {
-                item = m_pool.Pop();
-            }
-            if (item == null)
-            {
-                item = Create();
-            }
+            T item = m_pool.Count > 0 ? m_pool.Pop() : Create();
             Transform tf = item.transform;
             tf.position = position;
             tf.rotation = rotation;

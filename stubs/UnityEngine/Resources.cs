@@ -94,6 +94,14 @@ namespace UnityEngine
             s_cache.Clear();
         }
 
+        // What bad asset text throws while being read; reported with Debug.LogError instead of thrown.
+        private static bool IsDataError(Exception e)
+        {
+            return e is JsonException || e is FormatException || e is InvalidCastException || e is ArgumentException
+                || e is OverflowException || e is KeyNotFoundException || e is InvalidOperationException
+                || e is TargetInvocationException;
+        }
+
         private static bool IsImage(string ext) => ext == ".png" || ext == ".jpg" || ext == ".jpeg" || ext == ".tga";
 
         private static Object ReadAsset(string file, string path, string ext, string key)
@@ -125,7 +133,7 @@ namespace UnityEngine
                         return IsImage(ext) ? ReadTexture(File.ReadAllBytes(file)) : new TextAsset(File.ReadAllText(file));
                 }
             }
-            catch (Exception e) when (e is JsonException || e is FormatException || e is InvalidCastException)
+            catch (Exception e) when (IsDataError(e))
             {
                 Debug.LogError("Resources: cannot read " + path + ": " + e.Message);
                 return null;
@@ -337,8 +345,7 @@ namespace UnityEngine
                             Debug.LogWarning("Resources: " + m_path + ": " + target.GetType().Name + " has no field or property " + key);
                         }
                     }
-                    catch (Exception e) when (e is FormatException || e is InvalidCastException || e is ArgumentException
-                        || e is OverflowException || e is TargetInvocationException)
+                    catch (Exception e) when (IsDataError(e))
                     {
                         Debug.LogError("Resources: " + m_path + ": " + target.GetType().Name + "." + key + ": " + (e.InnerException ?? e).Message);
                     }
