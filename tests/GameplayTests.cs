@@ -49,3 +49,126 @@ public class GameplayFlowTests
         Assert.Equal(new[] { "start Grinder", "finish", "start Sharp" }, events);
     }
 }
+
+public class GameplayEndTests
+{
+    public static GameManager Sharpen(List<string> events)
+    {
+        var manager = GameplayFlowTests.Grind(events);
+        MainScene.RunUntil(() => manager.StepIndex == 1 && manager.Starting);
+        MainScene.DragTool(manager, new Vector3(0.45f, 0, 0.6f), new Vector3(0.45f, 0, -0.6f));
+        return manager;
+    }
+
+    [Fact]
+    public void SweepingTheStoneSharpensEveryEdgeNode()
+    {
+        var events = new List<string>();
+        var manager = Sharpen(events);
+        var sharp = manager.Steps[1];
+        Assert.Equal(sharp.FinishCount, sharp.CurCount);
+        Assert.All(sharp.m_values, v => Assert.Equal(1f, v));
+        Assert.True(MainScene.RunUntil(() => events.Contains("diff")));
+        Assert.True(manager.Ending);
+    }
+
+    [Fact]
+    public void AGoodScoreCompletesThroughTheInkRingDrag()
+    {
+        var events = new List<string>();
+        var manager = Sharpen(events);
+        float score = 0;
+        manager.onDiffIndicateEvent += s => score = s;
+        manager.onCompleteEvent += s => events.Add("complete");
+        manager.onCompleteEffectEndEvent += () => events.Add("effect end");
+        MainScene.RunUntil(() => score > 0);
+        Assert.InRange(score, 0.7f, 1.05f);
+        manager.CloseDiffIndicator();
+        Assert.Contains("complete", events);
+        MainScene.Frames(300);
+        var finger = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        MainScene.Touch(finger, TouchPhase.Began);
+        for (var i = 0; i < 60 && !events.Contains("effect end"); i++)
+        {
+            finger.y -= 10;
+            MainScene.Touch(finger, TouchPhase.Moved);
+        }
+        MainScene.Touch(finger, TouchPhase.Ended);
+        Assert.True(MainScene.RunUntil(() => events.Contains("effect end")));
+    }
+}
+
+public class GameplayBreakTests
+{
+    [Fact]
+    public void OverGrindingBreaksTheBladeAndAShortBladeFails()
+    {
+        // The tool pushed through the whole width at x cuts the live range; what is left decides the fail.
+        foreach (var (x, fails) in new[] { (-0.3f, false), (0.3f, true) })
+        {
+            var manager = MainScene.Build();
+            var failed = false;
+            manager.onFailEvent += () => failed = true;
+            manager.Start(1);
+            MainScene.RunUntil(() => manager.Starting);
+            manager.CurrentTool.Transform.position = new Vector3(x, 0.2f, -0.45f);
+            MainScene.Frames(2);
+            Assert.NotNull(GameObject.Find("Debris"));
+            Assert.True(manager.SwordData.ValidBound_Changed.y < manager.SwordData.ValidBound.y);
+            Assert.Equal(fails, failed);
+            Assert.Equal(!fails, manager.Starting);
+        }
+    }
+}
+
+public class GameplayControlTests
+{
+    [Fact]
+    public void APoorScoreFailsAtTheDiffIndicator()
+    {
+        var manager = MainScene.Build();
+        var events = new List<string>();
+        manager.onDiffIndicateEvent += s => events.Add("diff " + s);
+        manager.onFailEvent += () => events.Add("fail");
+        manager.Start(1);
+        MainScene.RunUntil(() => manager.Starting);
+        Input.PressKey(KeyCode.N);
+        MainScene.RunUntil(() => manager.StepIndex == 1 && manager.Starting);
+        Input.PressKey(KeyCode.N);
+        Assert.True(MainScene.RunUntil(() => events.Count > 0));
+        Assert.Equal("diff 0", events[0]);
+        manager.CloseDiffIndicator();
+        Assert.Equal("fail", events[1]);
+    }
+
+    [Fact]
+    public void RestartAndShutdownAndTheDebugKeys()
+    {
+        var events = new List<string>();
+        var manager = GameplayFlowTests.Grind(events);
+        manager.onCompleteEvent += s => events.Add("complete " + s);
+        manager.onCompleteEffectEndEvent += () => events.Add("effect end");
+        manager.onRestartEvent += step => events.Add("restart");
+        manager.onShutdownEvent += () => events.Add("shutdown");
+        MainScene.RunUntil(() => manager.StepIndex == 1);
+        var logs = new List<string>();
+        Application.logMessageReceived += (text, stack, type) => logs.Add(text);
+        Input.PressKey(KeyCode.S);
+        Input.PressKey(KeyCode.KeypadEnter);
+        MainScene.Frames(1);
+        Assert.Contains(logs, l => float.TryParse(l, out _));
+        Assert.Equal(new[] { "complete 0.8", "effect end" }, events.GetRange(events.Count - 2, 2));
+
+        manager.Restart();
+        Assert.Equal(0, manager.StepIndex);
+        Assert.Equal(manager.SwordData.ValidBound, manager.SwordData.ValidBound_Changed);
+        Assert.Equal(0, manager.Steps[0].CurValue);
+        Assert.True(MainScene.RunUntil(() => manager.Starting));
+        manager.Shutdown();
+        MainScene.Frames(1);
+        Assert.Null(manager.SwordData);
+        Assert.Null(GameObject.Find("ExhibitSword"));
+        Assert.Equal("shutdown", events[events.Count - 1]);
+        Assert.Contains("restart", events);
+    }
+}
