@@ -26,7 +26,7 @@ public class MainScene : SingletonStatic<GameManager>
         return manager;
     }
 
-    class AudioReset : SingletonStatic<RalriDorStatic.AudioManagerStatic>
+    public class AudioReset : SingletonStatic<RalriDorStatic.AudioManagerStatic>
     {
         public static void Clear() => _instance = null;
     }

@@ -680,8 +680,16 @@ namespace UnityEngine
         public bool RenderToCubemap(RenderTexture cubemap) => false;
         public bool RenderToCubemap(RenderTexture cubemap, int faceMask, MonoOrStereoscopicEye stereoEye) => false;
 
+        // Nothing is drawn: the camera's components get OnRenderImage with a screen-sized source, as after a render.
         public void Render()
         {
+            var source = RenderTexture.GetTemporary(pixelWidth, pixelHeight, 24);
+            foreach (Component c in gameObject.GetComponents<MonoBehaviour>())
+            {
+                c.GetType().GetMethod("OnRenderImage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                    | System.Reflection.BindingFlags.NonPublic)?.Invoke(c, new object[] { source, targetTexture });
+            }
+            RenderTexture.ReleaseTemporary(source);
         }
 
         public void RenderWithShader(Shader shader, string replacementTag)

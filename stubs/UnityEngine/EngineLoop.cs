@@ -88,6 +88,10 @@ namespace UnityEngine
                         Run(s.LateUpdate, s.Component);
                     }
                 }
+                foreach (Camera cam in Camera.allCameras)
+                {
+                    cam.Render();
+                }
                 Coroutine.ResumeAll(Coroutine.WaitKind.EndOfFrame);
                 ProcessDestroyQueue();
                 if (Application.isQuitRequested && !s_quitSent)
