@@ -1,6 +1,7 @@
 // Stand-in for DG.Tweening.ShortcutExtensions (DOTween's DOMove, DORotate, DOColor... on Unity types).
 using DG.Tweening.Core;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -107,6 +108,14 @@ namespace DG.Tweening
         public static TweenerCore<float> DOFloat(this Material target, float endValue, int propertyID, float duration)
         {
             return Float(() => target.GetFloat(propertyID), v => target.SetFloat(propertyID, v), endValue, duration, target);
+        }
+
+        // Text: the end string typed in, a share of its characters that grows with the eased time (the text
+        // held at the start is not kept).
+        public static TweenerCore<string> DOText(this Text target, string endValue, float duration)
+        {
+            return DOTween.Create(() => target.text, s => target.text = s, endValue, duration,
+                (a, b, t) => b.Substring(0, (int)(b.Length * Mathf.Clamp01(t))), null, target);
         }
 
         // Kill every tween whose target is this object.
