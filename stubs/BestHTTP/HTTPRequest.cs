@@ -1,0 +1,90 @@
+// Stand-in for BestHTTP's HTTPRequest, HTTPResponse, HTTPRequestStates and OnRequestFinishedDelegate (BestHTTP): a
+// GET handed on to HttpClient. The callback runs on the engine's main loop (EngineLoop.onUpdate) in the frame after
+// the answer came: Finished when any response came back, TimedOut when HttpClient timed out, Error otherwise.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using UnityEngine;
+
+namespace BestHTTP
+{
+    public delegate void OnRequestFinishedDelegate(HTTPRequest originalRequest, HTTPResponse response);
+
+    public enum HTTPRequestStates
+    {
+        Initial,
+        Processing,
+        Finished,
+        Error,
+        Aborted,
+        ConnectionTimedOut,
+        TimedOut,
+    }
+
+    public class HTTPResponse
+    {
+        public string DataAsText { get; internal set; }
+    }
+
+    public class HTTPRequest
+    {
+        private static readonly HttpClient s_client = new HttpClient();
+        private static readonly List<HTTPRequest> s_sent = new List<HTTPRequest>();
+
+        private readonly Uri m_uri;
+        private readonly OnRequestFinishedDelegate m_callback;
+        private Task<string> m_task;
+
+        static HTTPRequest()
+        {
+            EngineLoop.onUpdate += Tick;
+            EngineLoop.onReset += s_sent.Clear;
+        }
+
+        public HTTPRequest(Uri uri, OnRequestFinishedDelegate callback)
+        {
+            m_uri = uri;
+            m_callback = callback;
+        }
+
+        public HTTPRequestStates State { get; private set; }
+
+        public void Send()
+        {
+            State = HTTPRequestStates.Processing;
+            m_task = Get(m_uri);
+            s_sent.Add(this);
+        }
+
+        private static async Task<string> Get(Uri uri)
+        {
+            HttpResponseMessage message = await s_client.GetAsync(uri);
+            return await message.Content.ReadAsStringAsync();
+        }
+
+        private static void Tick()
+        {
+            foreach (HTTPRequest request in s_sent.ToArray())
+            {
+                if (!request.m_task.IsCompleted)
+                {
+                    continue;
+                }
+                s_sent.Remove(request);
+                HTTPResponse response = null;
+                if (request.m_task.IsCompletedSuccessfully)
+                {
+                    request.State = HTTPRequestStates.Finished;
+                    response = new HTTPResponse { DataAsText = request.m_task.Result };
+                }
+                else
+                {
+                    request.State = request.m_task.Exception?.InnerException is TaskCanceledException
+                        ? HTTPRequestStates.TimedOut : HTTPRequestStates.Error;
+                }
+                request.m_callback(request, response);
+            }
+        }
+    }
+}
