@@ -77,7 +77,7 @@ namespace ILRuntime.CLR.Utils
     }
 }
 
-// Imported by the generated bindings; nothing they call lives here.
+// Imported by the generated bindings and HydraAdaptor; nothing they call lives here.
 namespace ILRuntime.Other
 {
     internal static class Namespace

@@ -6,7 +6,8 @@ using ILRuntime.Runtime.Stack;
 
 namespace ILRuntime.Runtime.Generated
 {
-    // The handlers BigValue_Binding.Register names besides those beside it, and WriteBackInstance.
+    // The rest of BigValue_Binding: the handlers Register names that BigValue_Binding.cs doesn't hold, and
+    // WriteBackInstance.
     unsafe partial class BigValue_Binding
     {
         static StackObject* Equals_0(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
