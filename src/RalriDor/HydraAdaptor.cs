@@ -113,6 +113,8 @@ namespace RalriDor
             appdomain.DelegateManager.RegisterFunctionDelegate<byte>();
             appdomain.DelegateManager.RegisterFunctionDelegate<long>();
             appdomain.DelegateManager.RegisterFunctionDelegate<uint>();
+            appdomain.DelegateManager.RegisterFunctionDelegate<int>();
+            appdomain.DelegateManager.RegisterMethodDelegate<int>();
             appdomain.DelegateManager.RegisterMethodDelegate<ulong, byte, uint, uint>();
             appdomain.DelegateManager.RegisterFunctionDelegate<MailKey, MailKey, int>();
             appdomain.DelegateManager.RegisterMethodDelegate<Step>();
