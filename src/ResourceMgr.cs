@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -45,6 +46,33 @@ public class ResourceMgr : SingletonStatic<ResourceMgr>
     public Sprite[] LoadSprites(string path)
     {
         return Resources.LoadAll<Sprite>(path);
+    }
+
+    /// <summary>
+    /// This fragment has no XML configs to read, so the load ends at once.
+    /// </summary>
+    public void LoadConfigs(Action<bool> onEnd, Action<float> onProgress, bool async)
+    {
+        onEnd(true);
+    }
+
+    /// <summary>
+    /// Drops the cached assets, so the next load reads them again.
+    /// </summary>
+    public void UnloadUnUsed()
+    {
+        Resources.UnloadUnusedAssets();
+    }
+
+    /// <summary>
+    /// After a resource update; nothing is kept from one here.
+    /// </summary>
+    public void AutoUpdateClear()
+    {
+    }
+
+    public void OnApplicationQuit()
+    {
     }
 
     public void LoadScene(string path)

@@ -468,7 +468,7 @@ namespace HydraStatic
 
         private string getServerInfoURL()
         {
-            return m_envMap[m_env].m_sBaseUrl + "d_svrlist.py.serverinfo_global.json";
+            return (Environment.GetEnvironmentVariable("HYDRA_SERVER_URL") ?? m_envMap[m_env].m_sBaseUrl) + "d_svrlist.py.serverinfo_global.json";
         }
 
         #region MonoBehaviour functions

@@ -1,6 +1,7 @@
 // Stand-in for BestHTTP's HTTPRequest, HTTPResponse, HTTPRequestStates and OnRequestFinishedDelegate (BestHTTP): a
 // GET handed on to HttpClient. The callback runs on the engine's main loop (EngineLoop.onUpdate) in the frame after
-// the answer came: Finished when any response came back, TimedOut when HttpClient timed out, Error otherwise.
+// Send, which waits for the answer, so runs don't depend on the machine's speed: Finished when any response came
+// back, TimedOut when HttpClient timed out, Error otherwise.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -67,10 +68,7 @@ namespace BestHTTP
         {
             foreach (HTTPRequest request in s_sent.ToArray())
             {
-                if (!request.m_task.IsCompleted)
-                {
-                    continue;
-                }
+                ((Task)request.m_task).ContinueWith(t => { }).Wait();
                 s_sent.Remove(request);
                 HTTPResponse response = null;
                 if (request.m_task.IsCompletedSuccessfully)

@@ -89,6 +89,14 @@ namespace UnityEngine
         }
 
         // Stand-in only: forget every loaded asset, so the next Load reads the files again.
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            ClearCache();
+            var done = new AsyncOperation();
+            done.Complete();
+            return done;
+        }
+
         public static void ClearCache()
         {
             s_cache.Clear();
