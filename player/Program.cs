@@ -13,7 +13,7 @@ using UnityEngine.UI;
 ///   until TEXT     run frames until a log line holds TEXT (at most 3600 frames)
 ///   down X Y       touch begins at screen point (X, Y), then one frame; move X Y and up likewise
 ///   key NAME       press the key (a KeyCode name) for one frame
-///   click PATH     click the active button at that object path, then one frame
+///   click PATH     click the active button at that object path (its neighbours' texts are printed), then one frame
 ///   quit           Application.Quit, then one frame
 /// </summary>
 public static class Program
@@ -23,6 +23,8 @@ public static class Program
 
     public static int Main(string[] args)
     {
+        // A desktop player: touches come from the input file, and quitting quits.
+        Application.platform = RuntimePlatform.LinuxPlayer;
         Application.logMessageReceived += (text, stack, type) => s_lastLog += text + "\n";
         SceneManager.RegisterScene("Start", BuildStart);
         SceneManager.RegisterScene("Main", BuildMain);
@@ -87,6 +89,9 @@ public static class Program
                 {
                     return false;
                 }
+                // Shows what the player read before clicking: the texts beside the button.
+                var texts = button.transform.parent.GetComponentsInChildren<Text>();
+                Console.WriteLine($"click {arg}: " + string.Join(" | ", Array.ConvertAll(texts, t => t.text)));
                 button.onClick.Invoke();
                 break;
             case "quit":
@@ -122,7 +127,7 @@ public static class Program
         return child;
     }
 
-    static void BuildStart()
+    public static void BuildStart()
     {
         var tip = Node(null, "StaticMessageTip");
         Node(tip.transform, "MessageBox/Msg", typeof(Text));
@@ -157,7 +162,7 @@ public static class Program
         target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
     }
 
-    static void BuildMain()
+    public static void BuildMain()
     {
         var camera = Node(null, "Main Camera", typeof(Camera));
         camera.tag = "MainCamera";

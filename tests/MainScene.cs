@@ -9,9 +9,7 @@ public class MainScene : SingletonStatic<GameManager>
 {
     public static GameManager Build()
     {
-        EngineLoop.Reset();
-        _instance = null;
-        AudioReset.Clear();
+        ClearScene();
         var camera = new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
         camera.transform.position = new Vector3(0, 3, 0.7f);
         camera.transform.eulerAngles = new Vector3(90, 0, 0);
@@ -24,6 +22,16 @@ public class MainScene : SingletonStatic<GameManager>
         var manager = GameManager.Instance;
         new GameObject("Framework").AddComponent<FrameworkHolder>().StartCoroutine(Tick(manager));
         return manager;
+    }
+
+    /// <summary>
+    /// An empty scene, and no game or audio manager left from an earlier one.
+    /// </summary>
+    public static void ClearScene()
+    {
+        EngineLoop.Reset();
+        _instance = null;
+        AudioReset.Clear();
     }
 
     public class AudioReset : SingletonStatic<RalriDorStatic.AudioManagerStatic>

@@ -61,7 +61,8 @@ namespace BestHTTP
         private static async Task<string> Get(Uri uri)
         {
             HttpResponseMessage message = await s_client.GetAsync(uri);
-            return await message.Content.ReadAsStringAsync();
+            // The body's bytes as UTF-8 text, a leading byte-order mark kept.
+            return System.Text.Encoding.UTF8.GetString(await message.Content.ReadAsByteArrayAsync());
         }
 
         private static void Tick()
