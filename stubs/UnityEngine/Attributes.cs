@@ -1,7 +1,7 @@
-// Stand-in for UnityEngine's scripting attributes (Unity engine): SerializeField, Header, Range, Space, Tooltip,
-// ContextMenu, RequireComponent, DisallowMultipleComponent, ExecuteInEditMode, DefaultExecutionOrder, HideInInspector,
-// TextArea, Multiline. Only SerializeField, RequireComponent, DisallowMultipleComponent and DefaultExecutionOrder
-// change behaviour here (serialization for Instantiate, AddComponent, Update order); the rest are markers.
+// Stand-in for UnityEngine's scripting attributes (Unity engine): SerializeField, Header, Range, Space, ContextMenu,
+// RequireComponent, ExecuteInEditMode, DefaultExecutionOrder. Only SerializeField, RequireComponent and
+// DefaultExecutionOrder change behaviour here (serialization for Instantiate, AddComponent, Update order); the rest
+// are markers.
 using System;
 
 namespace UnityEngine
@@ -13,11 +13,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
     public sealed class SerializeField : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, Inherited = true, AllowMultiple = false)]
-    public sealed class HideInInspector : Attribute
     {
     }
 
@@ -61,52 +56,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-    public class TooltipAttribute : PropertyAttribute
-    {
-        public readonly string tooltip;
-
-        public TooltipAttribute(string tooltip)
-        {
-            this.tooltip = tooltip;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-    public sealed class TextAreaAttribute : PropertyAttribute
-    {
-        public readonly int minLines;
-        public readonly int maxLines;
-
-        public TextAreaAttribute()
-        {
-            minLines = 3;
-            maxLines = 3;
-        }
-
-        public TextAreaAttribute(int minLines, int maxLines)
-        {
-            this.minLines = minLines;
-            this.maxLines = maxLines;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-    public sealed class MultilineAttribute : PropertyAttribute
-    {
-        public readonly int lines;
-
-        public MultilineAttribute()
-        {
-            lines = 3;
-        }
-
-        public MultilineAttribute(int lines)
-        {
-            this.lines = lines;
-        }
-    }
-
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class ContextMenu : Attribute
     {
@@ -143,12 +92,6 @@ namespace UnityEngine
             m_Type1 = requiredComponent2;
             m_Type2 = requiredComponent3;
         }
-    }
-
-    // AddComponent refuses a second component of such a type on one object.
-    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
-    public sealed class DisallowMultipleComponent : Attribute
-    {
     }
 
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]

@@ -119,11 +119,6 @@ namespace UnityEngine
                 }
                 return m_transform;
             }
-            if (componentType.IsDefined(typeof(DisallowMultipleComponent), true) && !ReferenceEquals(GetComponent(componentType), null))
-            {
-                Debug.LogError("Can't add component '" + componentType.Name + "' to " + m_name + " because such a component is already added to the game object!");
-                return null;
-            }
             foreach (RequireComponent require in componentType.GetCustomAttributes<RequireComponent>(true))
             {
                 foreach (Type required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
