@@ -19,7 +19,6 @@ namespace AutoUpdate
 
     public enum AutoUpdateErrorType
     {
-        aeNetworkError,
     }
 
     public class AutoUpdateMgr

@@ -14,7 +14,6 @@ namespace BestHTTP
 
     public enum HTTPRequestStates
     {
-        Initial,
         Processing,
         Finished,
         Error,

@@ -18,9 +18,7 @@ namespace ILRuntime.Runtime.Enviorment
         public void RegisterMethodDelegate<T1, T2, T3, T4>() => delegateTypes.Add(typeof(Action<T1, T2, T3, T4>));
 
         public void RegisterFunctionDelegate<TResult>() => delegateTypes.Add(typeof(Func<TResult>));
-        public void RegisterFunctionDelegate<T1, TResult>() => delegateTypes.Add(typeof(Func<T1, TResult>));
         public void RegisterFunctionDelegate<T1, T2, TResult>() => delegateTypes.Add(typeof(Func<T1, T2, TResult>));
-        public void RegisterFunctionDelegate<T1, T2, T3, TResult>() => delegateTypes.Add(typeof(Func<T1, T2, T3, TResult>));
 
         public void RegisterDelegateConvertor<T>(Func<Delegate, Delegate> action)
         {

@@ -55,10 +55,6 @@ namespace UnityEngine
             set => m_keys = (value ?? Array.Empty<Keyframe>()).OrderBy(k => k.time).ToList();
         }
 
-        public int length => m_keys.Count;
-
-        public Keyframe this[int index] => m_keys[index];
-
         // Returns the new key's index, or -1 (nothing added) when a key already sits at that time.
         public int AddKey(Keyframe key)
         {

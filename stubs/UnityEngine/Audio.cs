@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioSource and AudioListener (Unity engine): playback state only, no sound; one-shots
+// Stand-in for UnityEngine.AudioSource (Unity engine): playback state only, no sound; one-shots
 // are recorded.
 using System.Collections.Generic;
 
@@ -56,9 +56,5 @@ namespace UnityEngine
         {
             m_oneShots.Add(clip);
         }
-    }
-
-    public class AudioListener : Behaviour
-    {
     }
 }

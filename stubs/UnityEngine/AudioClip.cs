@@ -7,10 +7,5 @@ namespace UnityEngine
         {
             this.name = name;
         }
-
-        public float length => 0f;
-        public int samples => 0;
-        public int channels => 1;
-        public int frequency => 44100;
     }
 }

@@ -7,47 +7,19 @@ namespace UnityEngine.Rendering
 {
     public enum CameraEvent
     {
-        BeforeDepthTexture = 0,
-        AfterDepthTexture = 1,
-        BeforeDepthNormalsTexture = 2,
-        AfterDepthNormalsTexture = 3,
-        BeforeGBuffer = 4,
-        AfterGBuffer = 5,
-        BeforeLighting = 6,
-        AfterLighting = 7,
-        BeforeFinalPass = 8,
-        AfterFinalPass = 9,
-        BeforeForwardOpaque = 10,
-        AfterForwardOpaque = 11,
-        BeforeImageEffectsOpaque = 12,
-        AfterImageEffectsOpaque = 13,
-        BeforeSkybox = 14,
-        AfterSkybox = 15,
-        BeforeForwardAlpha = 16,
-        AfterForwardAlpha = 17,
-        BeforeImageEffects = 18,
-        AfterImageEffects = 19,
-        AfterEverything = 20,
     }
 
     public enum ComputeQueueType
     {
-        Default = 0,
-        Background = 1,
-        Urgent = 2,
     }
 
     public enum OpaqueSortMode
     {
-        Default = 0,
-        FrontToBack = 1,
-        NoDistanceSort = 2,
     }
 
-    // Holds a name only; no commands are recorded or run.
+    // Holds nothing; no commands are recorded or run.
     public class CommandBuffer
     {
-        public string name { get; set; } = "Unnamed command buffer";
     }
 }
 
@@ -57,55 +29,34 @@ namespace UnityEngine
 
     public enum CameraClearFlags
     {
-        Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4,
+        Skybox = 1
     }
 
     public enum RenderingPath
     {
         UsePlayerSettings = -1,
-        VertexLit = 0,
-        Forward = 1,
-        DeferredLighting = 2,
-        DeferredShading = 3,
+        Forward = 1
     }
 
     public enum TransparencySortMode
     {
-        Default = 0,
-        Perspective = 1,
-        Orthographic = 2,
-        CustomAxis = 3,
+        Default = 0
     }
 
     [System.Flags]
     public enum CameraType
     {
-        Game = 1,
-        SceneView = 2,
-        Preview = 4,
-        VR = 8,
-        Reflection = 16,
+        Game = 1
     }
 
     [System.Flags]
     public enum DepthTextureMode
     {
-        None = 0,
-        Depth = 1,
-        DepthNormals = 2,
-        MotionVectors = 4,
     }
 
     [System.Flags]
     public enum StereoTargetEyeMask
     {
-        None = 0,
-        Left = 1,
-        Right = 2,
         Both = 3,
     }
 
@@ -113,15 +64,11 @@ namespace UnityEngine
     {
         public enum MonoOrStereoscopicEye
         {
-            Left = 0,
-            Right = 1,
             Mono = 2,
         }
 
         public enum StereoscopicEye
         {
-            Left = 0,
-            Right = 1,
         }
 
         public delegate void CameraCallback(Camera cam);

@@ -17,12 +17,6 @@ namespace UnityEngine
         public GameObject gameObject => m_gameObject;
         public Transform transform => m_gameObject?.m_transform;
 
-        public string tag
-        {
-            get => m_gameObject.tag;
-            set => m_gameObject.tag = value;
-        }
-
         internal override string GetObjectName() => m_gameObject?.m_name;
 
         internal override void SetObjectName(string value)
@@ -36,15 +30,10 @@ namespace UnityEngine
         // Whether the component counts as enabled for OnEnable/OnDisable (Behaviour: its enabled flag).
         internal virtual bool enabledForMessages => true;
 
-        public bool CompareTag(string tag) => m_gameObject.CompareTag(tag);
-
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
         public Component GetComponent(System.Type type) => m_gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => m_gameObject.GetComponents<T>();
-        public Component[] GetComponents(System.Type type) => m_gameObject.GetComponents(type);
         public T GetComponentInChildren<T>(bool includeInactive = false) => m_gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>(bool includeInactive = false) => m_gameObject.GetComponentInParent<T>(includeInactive);
 
         public void SendMessage(string methodName, object value = null) => m_gameObject.SendMessage(methodName, value);
 
@@ -92,8 +81,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled => m_enabled && !ReferenceEquals(m_gameObject, null) && m_gameObject.activeInHierarchy;
-
         internal override bool enabledForMessages => m_enabled;
     }
 
@@ -101,23 +88,5 @@ namespace UnityEngine
     {
         // Runs the routine to its first yield now; EngineLoop resumes it. Stops when the object is deactivated or destroyed.
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine);
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && ReferenceEquals(routine.m_owner, this))
-            {
-                routine.Stop();
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            if (routine != null)
-            {
-                Coroutine.Stop(this, routine);
-            }
-        }
-
-        public void StopAllCoroutines() => Coroutine.StopAll(this);
     }
 }

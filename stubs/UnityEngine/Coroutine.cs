@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Coroutine and the yield instructions (Unity engine): YieldInstruction, WaitForSeconds,
-// WaitForSecondsRealtime, WaitForEndOfFrame, WaitForFixedUpdate, CustomYieldInstruction, WaitUntil, WaitWhile,
-// AsyncOperation.
+// WaitForEndOfFrame, WaitForFixedUpdate, AsyncOperation.
 // EngineLoop resumes coroutines: yield null (or any other value) = next frame after the Updates; WaitForSeconds by
 // game time; a yielded IEnumerator runs nested to its end before the outer one goes on; a yielded Coroutine or
 // AsyncOperation is waited for.
@@ -30,28 +29,6 @@ namespace UnityEngine
         private Action<AsyncOperation> m_completed;
 
         public bool isDone { get; private set; }
-        public float progress => isDone ? 1f : 0f;
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (isDone)
-                {
-                    value?.Invoke(this);
-                }
-                else
-                {
-                    m_completed += value;
-                }
-            }
-            remove
-            {
-                m_completed -= value;
-            }
-        }
 
         internal void Complete()
         {
@@ -85,73 +62,6 @@ namespace UnityEngine
 
     public sealed class WaitForFixedUpdate : YieldInstruction
     {
-    }
-
-    // Yielded as an IEnumerator: the coroutine waits, a frame at a time, while keepWaiting is true.
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-
-        public object Current => null;
-
-        public bool MoveNext() => keepWaiting;
-
-        public virtual void Reset()
-        {
-        }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private float m_waitUntil = -1f;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitTime = time;
-        }
-
-        public float waitTime { get; set; }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_waitUntil < 0f)
-                {
-                    m_waitUntil = Time.realtimeSinceStartup + waitTime;
-                }
-                bool wait = Time.realtimeSinceStartup < m_waitUntil;
-                if (!wait)
-                {
-                    m_waitUntil = -1f;
-                }
-                return wait;
-            }
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            m_predicate = predicate;
-        }
-
-        public override bool keepWaiting => !m_predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            m_predicate = predicate;
-        }
-
-        public override bool keepWaiting => m_predicate();
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -213,17 +123,6 @@ namespace UnityEngine
             foreach (Coroutine co in s_running)
             {
                 if (ReferenceEquals(co.m_owner, owner))
-                {
-                    co.Stop();
-                }
-            }
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in s_running)
-            {
-                if (ReferenceEquals(co.m_owner, owner) && ReferenceEquals(co.m_routine, routine))
                 {
                     co.Stop();
                 }

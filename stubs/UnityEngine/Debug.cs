@@ -20,15 +20,10 @@ namespace UnityEngine
         private static readonly object s_lock = new object();
 
         public static void Log(object message) => Write(LogType.Log, Format(message), string.Empty);
-        public static void Log(object message, Object context) => Write(LogType.Log, Format(message), string.Empty);
         public static void LogWarning(object message) => Write(LogType.Warning, Format(message), string.Empty);
-        public static void LogWarning(object message, Object context) => Write(LogType.Warning, Format(message), string.Empty);
         public static void LogError(object message) => Write(LogType.Error, Format(message), string.Empty);
-        public static void LogError(object message, Object context) => Write(LogType.Error, Format(message), string.Empty);
 
         public static void LogFormat(string format, params object[] args) => Write(LogType.Log, FormatArgs(format, args), string.Empty);
-        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, FormatArgs(format, args), string.Empty);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, FormatArgs(format, args), string.Empty);
 
         public static void LogException(Exception exception) => LogException(exception, null);
 
@@ -43,22 +38,6 @@ namespace UnityEngine
             lock (s_lock)
             {
                 Console.Error.WriteLine(exception.ToString());
-            }
-        }
-
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                Write(LogType.Assert, "Assertion failed", string.Empty);
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                Write(LogType.Assert, Format(message), string.Empty);
             }
         }
 

@@ -33,8 +33,6 @@ namespace UnityEngine
         // Length of one frame in seconds (unscaled); Time.deltaTime is frameTime * Time.timeScale.
         public static float frameTime { get; set; } = 1f / 60f;
 
-        public static int frameCount => Time.frameCount;
-
         // Raised once a frame after the Updates and the coroutines, before LateUpdate.
         public static event Action onUpdate;
 

@@ -13,10 +13,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => m_listeners.Add(call);
 
-        public void RemoveListener(UnityAction call) => m_listeners.Remove(call);
-
-        public void RemoveAllListeners() => m_listeners.Clear();
-
         public void Invoke()
         {
             foreach (var listener in m_listeners.ToArray())
@@ -31,10 +27,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> m_listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) => m_listeners.Add(call);
-
-        public void RemoveListener(UnityAction<T0> call) => m_listeners.Remove(call);
-
-        public void RemoveAllListeners() => m_listeners.Clear();
 
         public void Invoke(T0 arg0)
         {

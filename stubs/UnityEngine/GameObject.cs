@@ -180,19 +180,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            var result = new List<Component>();
-            foreach (Component c in m_components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    result.Add(c);
-                }
-            }
-            return result.ToArray();
-        }
-
         // Depth first, this object first; without includeInactive only objects active in the hierarchy count.
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
@@ -211,24 +198,6 @@ namespace UnityEngine
                 CollectInChildren(this, includeInactive, result);
             }
             return result.ToArray();
-        }
-
-        public T GetComponentInParent<T>(bool includeInactive = false)
-        {
-            for (Transform t = m_transform; !ReferenceEquals(t, null); t = t.m_parent)
-            {
-                GameObject go = t.m_gameObject;
-                if (!includeInactive && !go.activeInHierarchy)
-                {
-                    continue;
-                }
-                T found = go.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return default;
         }
 
         // Calls the named method (no parameter, or one that takes the value) on every component of an active object.
@@ -284,33 +253,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in EngineLoop.LiveObjects())
-            {
-                if (!go.m_destroyed && go.m_tag == tag && go.activeInHierarchy)
-                {
-                    return go;
-                }
-            }
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var result = new List<GameObject>();
-            foreach (GameObject go in EngineLoop.LiveObjects())
-            {
-                if (!go.m_destroyed && go.m_tag == tag && go.activeInHierarchy)
-                {
-                    result.Add(go);
-                }
-            }
-            return result.ToArray();
         }
 
         internal static Component CreateComponentInstance(Type type)

@@ -16,17 +16,13 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
     public enum KeyCode
     {
-        None = 0,
         N = 110,
         S = 115,
         KeypadEnter = 271,
@@ -47,7 +43,6 @@ namespace UnityEngine
         private static bool s_mouseUp;
 
         public static int touchCount => s_touches.Count;
-        public static Touch[] touches => s_touches.ToArray();
         public static Vector3 mousePosition => s_mousePosition;
 
         public static Touch GetTouch(int index)
@@ -64,9 +59,7 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => button == 0 && s_mouseDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && s_mouseUp;
 
-        public static bool GetKey(KeyCode key) => s_keysHeld.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_keysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_keysUp.Contains(key);
 
         // Host API (stand-in only): the touches of the coming frame.
         public static void SetTouches(params Touch[] touches)
@@ -93,7 +86,7 @@ namespace UnityEngine
             s_mouseHeld = down;
         }
 
-        // Host API: the key goes down and is held for this frame, and is released (GetKeyUp) in the next one.
+        // Host API: the key goes down and is held for this frame, and is released in the next one.
         public static void PressKey(KeyCode key)
         {
             SetKey(key, true);

@@ -42,18 +42,11 @@ namespace UnityEngine
             }
             return id;
         }
-
-        // Stand-in only.
-        internal static string IDToProperty(int id)
-        {
-            return id >= 1 && id <= s_names.Count ? s_names[id - 1] : null;
-        }
     }
 
     public class Material : Object
     {
         private static readonly int s_colorId = Shader.PropertyToID("_Color");
-        private static readonly int s_mainTexId = Shader.PropertyToID("_MainTex");
 
         private Shader m_shader;
         private Dictionary<int, float> m_floats = new Dictionary<int, float>();
@@ -68,22 +61,7 @@ namespace UnityEngine
             m_shader = shader;
         }
 
-        public Material(Material source)
-        {
-            name = source.name;
-            m_shader = source.m_shader;
-            CopyTablesFrom(source);
-        }
-
-        public Shader shader { get => m_shader; set => m_shader = value; }
         public Color color { get => GetColor(s_colorId); set => SetColor(s_colorId, value); }
-        public Texture mainTexture { get => GetTexture(s_mainTexId); set => SetTexture(s_mainTexId, value); }
-
-        public string[] shaderKeywords
-        {
-            get => new List<string>(m_keywords).ToArray();
-            set => m_keywords = new HashSet<string>(value ?? Array.Empty<string>());
-        }
 
         public void SetFloat(string name, float value) => SetFloat(Shader.PropertyToID(name), value);
         public void SetFloat(int nameID, float value) => m_floats[nameID] = value;
@@ -92,13 +70,10 @@ namespace UnityEngine
 
         // SetInt stores a float, as Unity's SetInt does; GetInt truncates it back.
         public void SetInt(string name, int value) => SetFloat(name, value);
-        public void SetInt(int nameID, int value) => SetFloat(nameID, value);
         public int GetInt(string name) => (int)GetFloat(name);
-        public int GetInt(int nameID) => (int)GetFloat(nameID);
 
         public void SetColor(string name, Color value) => SetColor(Shader.PropertyToID(name), value);
         public void SetColor(int nameID, Color value) => m_vectors[nameID] = new Vector4(value.r, value.g, value.b, value.a);
-        public Color GetColor(string name) => GetColor(Shader.PropertyToID(name));
 
         public Color GetColor(int nameID)
         {
@@ -108,17 +83,10 @@ namespace UnityEngine
 
         public void SetVector(string name, Vector4 value) => SetVector(Shader.PropertyToID(name), value);
         public void SetVector(int nameID, Vector4 value) => m_vectors[nameID] = value;
-        public Vector4 GetVector(string name) => GetVector(Shader.PropertyToID(name));
         public Vector4 GetVector(int nameID) => m_vectors.TryGetValue(nameID, out Vector4 v) ? v : default;
 
         public void SetTexture(string name, Texture value) => SetTexture(Shader.PropertyToID(name), value);
         public void SetTexture(int nameID, Texture value) => m_textures[nameID] = value;
-        public Texture GetTexture(string name) => GetTexture(Shader.PropertyToID(name));
-        public Texture GetTexture(int nameID) => m_textures.TryGetValue(nameID, out Texture t) ? t : null;
-
-        public void SetFloatArray(string name, float[] values) => SetFloatArray(Shader.PropertyToID(name), values);
-        public void SetFloatArray(string name, List<float> values) => SetFloatArray(Shader.PropertyToID(name), values.ToArray());
-        public void SetFloatArray(int nameID, List<float> values) => SetFloatArray(nameID, values.ToArray());
 
         // The first set fixes the array's length, as Unity documents: a longer array later is cut to it,
         // a shorter one overwrites only its first elements.
@@ -137,22 +105,6 @@ namespace UnityEngine
                 return;
             }
             m_floatArrays[nameID] = (float[])values.Clone();
-        }
-
-        public float[] GetFloatArray(string name) => GetFloatArray(Shader.PropertyToID(name));
-
-        public float[] GetFloatArray(int nameID)
-        {
-            return m_floatArrays.TryGetValue(nameID, out float[] v) ? (float[])v.Clone() : null;
-        }
-
-        // The shader declares no properties here, so a property exists once something set it.
-        public bool HasProperty(string name) => HasProperty(Shader.PropertyToID(name));
-
-        public bool HasProperty(int nameID)
-        {
-            return m_floats.ContainsKey(nameID) || m_vectors.ContainsKey(nameID)
-                || m_textures.ContainsKey(nameID) || m_floatArrays.ContainsKey(nameID);
         }
 
         public void EnableKeyword(string keyword) => m_keywords.Add(keyword);

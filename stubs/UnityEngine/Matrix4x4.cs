@@ -60,8 +60,6 @@ namespace UnityEngine
             }
         }
 
-        public static Matrix4x4 identity => new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f };
-
         // Scale first, then rotate, then translate.
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {

@@ -17,7 +17,6 @@ namespace UnityEngine
         private Bounds m_bounds;
 
         public int vertexCount => m_vertices.Length;
-        public Bounds bounds { get => m_bounds; set => m_bounds = value; }
 
         // A different vertex count resizes the other filled channels (zero-padded); a count smaller than
         // the triangles reference is refused with an error.
@@ -42,7 +41,6 @@ namespace UnityEngine
         }
 
         public Vector3[] normals { get => Copy(m_normals); set => SetChannel(ref m_normals, value, "normals"); }
-        public Vector4[] tangents { get => Copy(m_tangents); set => SetChannel(ref m_tangents, value, "tangents"); }
         public Vector2[] uv { get => Copy(m_uv); set => SetChannel(ref m_uv, value, "uv"); }
         public Vector2[] uv2 { get => Copy(m_uv2); set => SetChannel(ref m_uv2, value, "uv2"); }
         public Color[] colors { get => Copy(m_colors); set => SetChannel(ref m_colors, value, "colors"); }

@@ -29,17 +29,12 @@ namespace UnityEngine
             set => SetObjectName(value);
         }
 
-        // True once Destroy has taken effect (stand-in helper for the other stand-ins).
-        internal bool isDestroyed => m_destroyed;
-
         internal virtual string GetObjectName() => m_name;
 
         internal virtual void SetObjectName(string value)
         {
             m_name = value;
         }
-
-        public int GetInstanceID() => m_instanceId;
 
         public override int GetHashCode() => m_instanceId;
 
@@ -94,11 +89,6 @@ namespace UnityEngine
             return (T)ObjectCloner.Instantiate(original, null, false, false, default, default);
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)ObjectCloner.Instantiate(original, parent, false, false, default, default);
-        }
-
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
             return (T)ObjectCloner.Instantiate(original, parent, worldPositionStays, false, default, default);
@@ -109,30 +99,10 @@ namespace UnityEngine
             return (T)ObjectCloner.Instantiate(original, null, false, true, position, rotation);
         }
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)ObjectCloner.Instantiate(original, parent, false, true, position, rotation);
-        }
-
         // Takes effect at the end of the current frame (after LateUpdate), or t seconds of game time later.
         public static void Destroy(Object obj)
         {
             EngineLoop.QueueDestroy(obj, 0f);
-        }
-
-        public static void Destroy(Object obj, float t)
-        {
-            EngineLoop.QueueDestroy(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            EngineLoop.DestroyNow(obj);
-        }
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            EngineLoop.DestroyNow(obj);
         }
 
         // Only for root objects (or components on them), as in Unity.

@@ -29,9 +29,6 @@ namespace UnityEngine
         }
 
         public Vector3 intersection => m_Intersection;
-        public Vector3 normal => m_Normal;
-        public Vector3 velocity => m_Velocity;
-        public Component colliderComponent => m_ColliderComponent;
     }
 
     public class ParticleSystem : Component
@@ -116,9 +113,6 @@ namespace UnityEngine
                     m_StartColorSet = true;
                 }
             }
-
-            // No shape module here, so this changes nothing.
-            public bool applyShapeToPosition { get; set; }
         }
 
         // Writes through to its system, like Unity's module structs.
@@ -226,11 +220,6 @@ namespace UnityEngine
             {
                 ps.m_playing = false;
             }
-        }
-
-        public void Emit(int count)
-        {
-            Emit(new EmitParams(), count);
         }
 
         public void Emit(EmitParams emitParams, int count)

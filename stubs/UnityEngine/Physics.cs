@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Physics, RaycastHit, Collider, BoxCollider, MeshCollider, Rigidbody, LayerMask and
+// Stand-in for UnityEngine.Physics, RaycastHit, Collider, BoxCollider, MeshCollider, Rigidbody and
 // QueryTriggerInteraction (Unity engine): raycasts against the live scene's BoxColliders; no simulation.
 using System.Collections.Generic;
 
@@ -7,7 +7,6 @@ namespace UnityEngine
     public enum QueryTriggerInteraction
     {
         UseGlobal = 0,
-        Ignore = 1,
         Collide = 2,
     }
 
@@ -19,17 +18,12 @@ namespace UnityEngine
         internal Collider m_collider;
 
         public Vector3 point { get => m_point; set => m_point = value; }
-        public Vector3 normal { get => m_normal; set => m_normal = value; }
-        public float distance { get => m_distance; set => m_distance = value; }
-        public Collider collider => m_collider;
-        public Transform transform => m_collider != null ? m_collider.transform : null;
     }
 
     public static class Physics
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         // What QueryTriggerInteraction.UseGlobal means.
         public static bool queriesHitTriggers { get; set; } = true;
@@ -80,7 +74,6 @@ namespace UnityEngine
             s_all.Add(this);
         }
 
-        public Vector3 center { get => m_center; set => m_center = value; }
         public Vector3 size { get => m_size; set => m_size = value; }
 
         // Enabled colliders on live, active scene objects.
@@ -184,43 +177,5 @@ namespace UnityEngine
         [SerializeField] private Vector3 m_angularVelocity;
 
         public Vector3 angularVelocity { get => m_angularVelocity; set => m_angularVelocity = value; }
-    }
-
-    public struct LayerMask
-    {
-        // Unity's built-in layers; others are unnamed here.
-        private static readonly string[] s_names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-
-        private int m_Mask;
-
-        public int value { get => m_Mask; set => m_Mask = value; }
-
-        public static implicit operator int(LayerMask mask) => mask.m_Mask;
-        public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
-
-        public static string LayerToName(int layer) => layer >= 0 && layer < s_names.Length ? s_names[layer] : "";
-
-        public static int NameToLayer(string layerName)
-        {
-            if (string.IsNullOrEmpty(layerName))
-            {
-                return -1;
-            }
-            return System.Array.IndexOf(s_names, layerName);
-        }
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string layerName in layerNames)
-            {
-                int layer = NameToLayer(layerName);
-                if (layer >= 0)
-                {
-                    mask |= 1 << layer;
-                }
-            }
-            return mask;
-        }
     }
 }

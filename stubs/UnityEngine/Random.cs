@@ -1,14 +1,9 @@
-// Stand-in for UnityEngine.Random (Unity engine): seeded random numbers, int range with exclusive max, float range inclusive.
+// Stand-in for UnityEngine.Random (Unity engine): random numbers, int range with exclusive max, float range inclusive.
 namespace UnityEngine
 {
     public static class Random
     {
         private static System.Random s_random = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            s_random = new System.Random(seed);
-        }
 
         // max is exclusive; min is returned when max equals min, and (max, min] is drawn when max < min.
         public static int Range(int min, int max)

@@ -8,7 +8,6 @@ namespace UnityEngine
         private Vector2 m_pivot = new Vector2(0.5f, 0.5f);
 
         public Vector2 sizeDelta { get => m_sizeDelta; set => m_sizeDelta = value; }
-        public Vector2 pivot { get => m_pivot; set => m_pivot = value; }
 
         // In local space, the pivot at the origin.
         public Rect rect => new Rect(-m_pivot.x * m_sizeDelta.x, -m_pivot.y * m_sizeDelta.y, m_sizeDelta.x, m_sizeDelta.y);

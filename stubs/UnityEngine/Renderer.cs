@@ -6,12 +6,9 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        [SerializeField] private bool m_enabled = true;
         [SerializeField] private Material[] m_materials = Array.Empty<Material>();
         // The copies this renderer made itself (by slot); not copied by Instantiate, so a clone makes its own.
         [NonSerialized] private Material[] m_ownCopies = Array.Empty<Material>();
-
-        public bool enabled { get => m_enabled; set => m_enabled = value; }
 
         public Material sharedMaterial
         {
@@ -24,12 +21,6 @@ namespace UnityEngine
             }
         }
 
-        public Material[] sharedMaterials
-        {
-            get => (Material[])m_materials.Clone();
-            set => m_materials = value == null ? Array.Empty<Material>() : (Material[])value.Clone();
-        }
-
         // The first get copies the shared material into one that belongs to this renderer alone and puts it
         // in the slot; later gets return that copy until another shared material is assigned. A material
         // assigned here is taken as this renderer's own.
@@ -40,27 +31,6 @@ namespace UnityEngine
             {
                 sharedMaterial = value;
                 MarkOwn(0, value);
-            }
-        }
-
-        public Material[] materials
-        {
-            get
-            {
-                var result = new Material[m_materials.Length];
-                for (int i = 0; i < result.Length; i++)
-                {
-                    result[i] = OwnCopy(i);
-                }
-                return result;
-            }
-            set
-            {
-                sharedMaterials = value;
-                for (int i = 0; i < m_materials.Length; i++)
-                {
-                    MarkOwn(i, m_materials[i]);
-                }
             }
         }
 
@@ -109,11 +79,9 @@ namespace UnityEngine
         [SerializeField] private Vector3[] m_positions = Array.Empty<Vector3>();
         [SerializeField] private float m_startWidth = 1f;
         [SerializeField] private float m_endWidth = 1f;
-        [SerializeField] private bool m_useWorldSpace = true;
 
         public float startWidth { get => m_startWidth; set => m_startWidth = value; }
         public float endWidth { get => m_endWidth; set => m_endWidth = value; }
-        public bool useWorldSpace { get => m_useWorldSpace; set => m_useWorldSpace = value; }
 
         // Growing keeps the existing points and adds zero ones; shrinking drops the last ones.
         public int positionCount
@@ -125,16 +93,6 @@ namespace UnityEngine
                 Array.Copy(m_positions, resized, Math.Min(resized.Length, m_positions.Length));
                 m_positions = resized;
             }
-        }
-
-        public void SetPosition(int index, Vector3 position)
-        {
-            if (index < 0 || index >= m_positions.Length)
-            {
-                Debug.LogError("LineRenderer.SetPosition index out of bounds!");
-                return;
-            }
-            m_positions[index] = position;
         }
 
         public Vector3 GetPosition(int index)
@@ -151,13 +109,6 @@ namespace UnityEngine
         public void SetPositions(Vector3[] positions)
         {
             Array.Copy(positions, m_positions, Math.Min(positions.Length, m_positions.Length));
-        }
-
-        public int GetPositions(Vector3[] positions)
-        {
-            int count = Math.Min(positions.Length, m_positions.Length);
-            Array.Copy(m_positions, positions, count);
-            return count;
         }
     }
 

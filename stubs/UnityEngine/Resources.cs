@@ -29,8 +29,6 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
-        public static Object Load(string path) => Load(path, typeof(Object));
-
         // Null when the file is missing or holds no asset of the type. A .prefab asked for as a component type
         // gives that component of the prefab's root.
         public static Object Load(string path, Type type)

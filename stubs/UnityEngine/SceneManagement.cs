@@ -10,8 +10,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 
     public struct Scene
@@ -24,9 +23,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get; }
         public int buildIndex { get; }
-        public bool isLoaded => name != null && SceneManager.IsLoaded(name);
-
-        public bool IsValid() => name != null;
 
         public static bool operator ==(Scene a, Scene b) => a.name == b.name && a.buildIndex == b.buildIndex;
         public static bool operator !=(Scene a, Scene b) => !(a == b);
@@ -62,8 +58,6 @@ namespace UnityEngine.SceneManagement
             Load(sceneName, LoadSceneMode.Single);
         }
 
-        public static Scene GetActiveScene() => s_active;
-
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
 
         public static void LoadScene(string sceneName, LoadSceneMode mode)
@@ -75,18 +69,6 @@ namespace UnityEngine.SceneManagement
             }
             s_pending = sceneName;
             s_pendingMode = mode;
-        }
-
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex, LoadSceneMode.Single);
-
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            if (sceneBuildIndex < 0 || sceneBuildIndex >= s_names.Count)
-            {
-                Debug.LogError("Cannot load scene: Invalid scene index " + sceneBuildIndex);
-                return;
-            }
-            LoadScene(s_names[sceneBuildIndex], mode);
         }
 
         // Null when the scene is not loaded or is the only one loaded (Unity cannot unload the last scene).
@@ -106,8 +88,6 @@ namespace UnityEngine.SceneManagement
             s_pendingUnloads.Add((sceneName, operation));
             return operation;
         }
-
-        internal static bool IsLoaded(string name) => s_loaded.Contains(name);
 
         // The scene that a newly created object belongs to.
         internal static string sceneForNewObjects => s_building ?? s_active.name;

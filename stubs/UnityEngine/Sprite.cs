@@ -12,13 +12,6 @@ namespace UnityEngine
         {
         }
 
-        public Texture2D texture => m_texture;
-        public Rect rect => m_rect;
-        public Rect textureRect => m_rect;
-        // In pixels from the rect's bottom-left corner, as Unity reports it.
-        public Vector2 pivot => m_pivot;
-        public float pixelsPerUnit => m_pixelsPerUnit;
-
         // pivot is given relative to the rect (0..1), as Sprite.Create takes it.
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
         {

@@ -25,8 +25,6 @@ namespace UnityEngine
         }
 
         public string text => m_text;
-        public byte[] bytes => (byte[])(m_bytes ?? Encoding.UTF8.GetBytes(m_text)).Clone();
-        public long dataSize => bytes.Length;
 
         public override string ToString() => m_text;
     }

@@ -15,15 +15,10 @@ namespace UnityEngine
         // Inside FixedUpdate, deltaTime and time report the fixed step and the fixed clock, as in Unity.
         public static float deltaTime => s_inFixedStep ? fixedDeltaTime : s_deltaTime;
         public static float unscaledDeltaTime => s_unscaledDeltaTime;
-        public static float smoothDeltaTime => s_deltaTime;
-        public static float time => s_inFixedStep ? (float)s_fixedTime : (float)s_time;
-        public static float unscaledTime => (float)s_unscaledTime;
-        public static float fixedTime => (float)s_fixedTime;
         public static float realtimeSinceStartup => (float)s_unscaledTime;
         public static int frameCount => s_frameCount;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
-        public static bool inFixedTimeStep => s_inFixedStep;
 
         internal static double preciseTime => s_time;
 
