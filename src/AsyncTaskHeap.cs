@@ -11,6 +11,7 @@ public interface IPriorityItem
 public class AsyncTaskHeap
 {
     readonly List<AsyncTaskBase> m_items = new List<AsyncTaskBase>();
+    AsyncTaskBase m_running; // out of the heap while it runs; Remove or Clear drops it
 
     public void push(AsyncTaskBase task)
     {
@@ -26,11 +27,13 @@ public class AsyncTaskHeap
         while (m_items.Count > 0 && m_items[0].GetOrder() <= now)
         {
             var task = Pop();
+            m_running = task;
             task.Invoke();
-            if (!task.CheckFinished())
+            if (m_running == task && !task.CheckFinished())
             {
                 push(task);
             }
+            m_running = null;
         }
     }
 
@@ -42,7 +45,13 @@ public class AsyncTaskHeap
         var index = m_items.FindIndex(t => t.GetSequence() == sequence);
         if (index < 0)
         {
-            return null;
+            var running = m_running;
+            if (running == null || running.GetSequence() != sequence)
+            {
+                return null;
+            }
+            m_running = null;
+            return running;
         }
 
         var task = m_items[index];
@@ -63,6 +72,7 @@ public class AsyncTaskHeap
     public void Clear()
     {
         m_items.Clear();
+        m_running = null;
     }
 
     AsyncTaskBase Pop()

@@ -32,6 +32,27 @@ public class TimerTests
     }
 
     [Fact]
+    public void RepeatingTimersRemovedFromTheirOwnCallbackRunNoMore()
+    {
+        var timers = GameTimerManager.Instance;
+        timers.RemoveAllTimer();
+        var owner = new object();
+        var runs = 0;
+        var byOwner = 0;
+        var forever = 0;
+        forever = timers.AddTimer(10, -1, s => { if (++runs == 3) timers.RemoveTimer(ref forever); }, owner);
+        var other = new object();
+        timers.AddTimer(10, 5, s => { byOwner++; timers.RemoveTimerByObject(other); }, other);
+
+        for (var i = 0; i < 60; i++)
+        {
+            timers.Update(0.1f);
+        }
+        Assert.Equal(3, runs);
+        Assert.Equal(1, byOwner);
+    }
+
+    [Fact]
     public void TimersAndFrameTasksAreRemovedBySequenceAndOwner()
     {
         var timers = NetworkTimerManager.Instance;
