@@ -34,7 +34,7 @@ public class GameplayFlowTests
         manager.onDiffIndicateEvent += score => events.Add("diff");
         manager.Start(1);
         MainScene.RunUntil(() => manager.Starting);
-        MainScene.DragTool(manager, new Vector3(0, 0, 0.4f), new Vector3(-0.8f, 0, 0.4f), new Vector3(0.8f, 0, 0.4f));
+        MainScene.DragTool(manager, new Vector3(0, 0, 0.1f), new Vector3(-0.8f, 0, 0.1f), new Vector3(0.8f, 0, 0.1f));
         return manager;
     }
 
@@ -56,7 +56,7 @@ public class GameplayEndTests
     {
         var manager = GameplayFlowTests.Grind(events);
         MainScene.RunUntil(() => manager.StepIndex == 1 && manager.Starting);
-        MainScene.DragTool(manager, new Vector3(0.45f, 0, 0.6f), new Vector3(0.45f, 0, -0.6f));
+        MainScene.DragTool(manager, new Vector3(0, 0, 0.6f), new Vector3(0, 0, -0.6f));
         return manager;
     }
 
@@ -103,16 +103,16 @@ public class GameplayBreakTests
     [Fact]
     public void OverGrindingBreaksTheBladeAndAShortBladeFails()
     {
-        // The tool pushed through the whole width at x cuts the live range; what is left decides the fail.
-        foreach (var (x, fails) in new[] { (-0.3f, false), (0.3f, true) })
+        // The grinder dragged as far up as it goes at x cuts through the whole width and the live range;
+        // what is left decides the fail.
+        foreach (var (x, fails) in new[] { (-0.45f, false), (0f, true) })
         {
             var manager = MainScene.Build();
             var failed = false;
             manager.onFailEvent += () => failed = true;
             manager.Start(1);
             MainScene.RunUntil(() => manager.Starting);
-            manager.CurrentTool.Transform.position = new Vector3(x, 0.2f, -0.45f);
-            MainScene.Frames(2);
+            MainScene.DragTool(manager, new Vector3(x, 0, 0.7f), new Vector3(x, 0, -0.3f));
             Assert.NotNull(GameObject.Find("Debris"));
             Assert.True(manager.SwordData.ValidBound_Changed.y < manager.SwordData.ValidBound.y);
             Assert.Equal(fails, failed);

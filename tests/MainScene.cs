@@ -72,8 +72,8 @@ public class MainScene : SingletonStatic<GameManager>
     }
 
     /// <summary>
-    /// Holds a finger down and steers it, frame by frame, until the current tool stands at target (x, z);
-    /// the tool moves against the finger when the camera follows it.
+    /// Holds a finger down and steers it, frame by frame, until the current tool stands at target (x, z)
+    /// or its bound stops it; the tool moves against the finger when the camera follows it.
     /// </summary>
     public static void DragTool(GameManager manager, params Vector3[] targets)
     {
@@ -95,6 +95,12 @@ public class MainScene : SingletonStatic<GameManager>
                 var step = new Vector2(error.x, error.z);
                 finger += sign * 150 * (step.magnitude > 0.1f ? step.normalized * 0.1f : step);
                 Touch(finger, TouchPhase.Moved);
+                var rest = target - tool.Transform.position;
+                rest.y = 0;
+                if (rest.magnitude > error.magnitude - 0.0005f)
+                {
+                    break;
+                }
             }
         }
         Touch(finger, TouchPhase.Ended);
