@@ -592,7 +592,7 @@ public class Blader : IController
                             }
                         } else {
                             // 只取左侧的一部分顶点
-                            int start = brokenNode.vertexId + (isFront ? -1 : 0);
+                            int start = brokenNode.vertexId + (isFront ? 1 : 0);
                             for (int j = start, loop = 0; j >= 0; j--, loop++) {
                                 vertex.Add(origin.vertices[j]);
                                 uv.Add(origin.uv[j]);

@@ -37,7 +37,7 @@ public class FollowEffect : MonoBehaviour {
 
     /// <summary>
     /// Velocity is updated per frame in Update while movement is applied in FixedUpdate; the delay
-    /// counts down in both.
+    /// counts down in Update only.
     /// </summary>
     void Update()
     {
@@ -59,7 +59,6 @@ public class FollowEffect : MonoBehaviour {
         if (!m_start) return;
         if (m_delay > 0)
         {
-            m_delay -= Time.deltaTime;
             return;
         }
         transform.position += m_velocity * Time.fixedDeltaTime;

@@ -47,9 +47,10 @@ public class Follower : IController
 
     public void Reset()
     {
-        // Kill with complete set to true finishes tweens targeting the camera before the position
-        // is forced back.
+        // Kill with complete set to true finishes tweens targeting the camera or its transform
+        // before the position is forced back.
         DOTween.Kill(m_camera, true);
+        DOTween.Kill(m_transform, true);
         m_camera.fieldOfView = CAMERA_FOV_DEFAULT;
         m_transform.position = new Vector3(0, m_defaultHeight, 1);
     }

@@ -338,6 +338,7 @@ public class GameManager : SingletonStatic<GameManager>
         var stepList = stepData.m_stepList;
         // Exactly one tool is created per step, in step order, so m_toolList index i always
         // belongs to step i; RefreshTool relies on this pairing through m_stepIndex.
+        m_sharpData = 0;
         for (var i = 0; i < stepList.Count; i++)
         {
             var step = stepList[i];
@@ -443,6 +444,7 @@ public class GameManager : SingletonStatic<GameManager>
         indicateColor.a = GRINDER_DEFAULT_HEIGHT;
         var targetColor = indicateColor;
         targetColor.a = 0.2f;
+        indicateMat.DOKill();
         indicateMat.DOColor(targetColor, Effect.s_mulColor, 1.5f)
             .From(indicateColor, true).SetEase(Ease.InOutSine).SetLoops(-1, LoopType.Yoyo);
         m_diffIndicateObj.SetActive(false);

@@ -72,11 +72,13 @@ public class GrindStepEffect : ISwordEffect
     }
 
     /// <summary>
-    /// Puts the shared base material back and drops references; expects Attach to have run first.
+    /// Puts the shared base material back, destroys this blade's copy and drops references; expects
+    /// Attach to have run first.
     /// </summary>
     public void Detach()
     {
         m_renderer.sharedMaterial = SingletonStatic<GameManager>.Instance.BaseMat;
+        GameObject.Destroy(m_material);
         m_material = null;
         m_renderer = null;
 
@@ -112,16 +114,16 @@ public class GrindStepEffect : ISwordEffect
 
         for (int i = 0; i <= m_values.Length - 1; i++)
         {
-            // Negative values become depths; a value of zero or more gets a fixed small width of
-            // 0.0025.
+            // Negative values mark rows that are not graded and get a fixed small width of 0.0025;
+            // a depth of zero or more is scaled.
             if (m_values[i] < 0)
             {
                 m_disParams[i] = 0.0025f;
             }
             else
             {
-                // Example: value -2 with m_height -4 gives 0.5, half the viewport span from bottom
-                // to left point.
+                // Example: depth 2 with m_height -4 gives -0.5, half the viewport span from the left
+                // point towards the bottom point.
                 float proportion = m_values[i] / m_height;
                 m_disParams[i] = proportion * (leftWindowPoint.y - bottomWindowPoint.y);
             }
@@ -159,8 +161,8 @@ public class GrindStepEffect : ISwordEffect
         m_realRightPoint.y = m_data.m_brickThickness;
         m_realRightPoint.z = z;
 
-        // m_height ends as the most negative value (or 0), so every proportion in RefreshEffect
-        // falls in 0..1; with no negative values no segment divides by it.
+        // m_height ends as the greatest depth negated (or 0 when every value is negative), so
+        // every proportion in RefreshEffect falls in -1..0.
         m_height = 0;
         m_values = step.m_values;
 

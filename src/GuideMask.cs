@@ -34,7 +34,8 @@ public class GuideMask : Graphic, ICanvasRaycastFilter
     }
 
     /// <summary>
-    /// In and Out modes need a rect; without one it falls back to blocking all clicks.
+    /// In and Out modes need a rect; without one it falls back to NonClick, letting all clicks
+    /// through.
     /// </summary>
     public void SetRaycastTarget(RectTransform root, ERaycastType type)
     {

@@ -51,7 +51,7 @@ public class InnerTimer
     /// </summary>
     public int AddTimer(int time, int loop, Action<int> onTimeUpHandler, object obj)
     {
-        HDebug.Assert(m_frameSeqDic.Count <= 20, "Dic的key过多");
+        HDebug.Assert(m_timerSeqDic.Count <= 20, "Dic的key过多");
         HDebug.Assert(obj != null, "obj 不能为null");
 
         ++m_currentSequence;

@@ -25,13 +25,13 @@ public class MeshStretch : MonoBehaviour
         var endVert = verts[vertIndex];//需要额外扩张的面的点
         var diffVert = endVert - verts[vertIndex - 2];//扩张的增量
 
-        verts.Add(endVert);//额外增加的为了扩张面的点
+        verts.Add(verts[vertIndex - 1] + diffVert);//额外增加的为了扩张面的点
         tris.Add(vertIndex - 1);
         tris.Add(vertIndex + 1);
         tris.Add(vertIndex);
         ++vertIndex;
 
-        // Each pass adds two vertices at the same point one step further out and two triangles
+        // Each pass adds the next vertex on each side, one step further out, and two triangles
         // with opposite winding order; m_count 0 adds only the first triangle.
         for (int i = 0; i < m_count; ++i)
         {
@@ -42,7 +42,7 @@ public class MeshStretch : MonoBehaviour
             tris.Add(vertIndex + 1);
             ++vertIndex;
 
-            verts.Add(endVert);
+            verts.Add(verts[vertIndex - 1] + diffVert);
             tris.Add(vertIndex - 1);
             tris.Add(vertIndex + 1);
             tris.Add(vertIndex);
@@ -51,8 +51,8 @@ public class MeshStretch : MonoBehaviour
 
         mesh.vertices = verts.ToArray();
         mesh.triangles = tris.ToArray();
-        mesh.RecalculateTangents();
         mesh.RecalculateNormals();
+        mesh.RecalculateTangents();
         m_filter.mesh = mesh;
     }
 }

@@ -177,6 +177,12 @@ public class PathSimulation
     {
         Vector3 startPoint, endPoint;
         PathData.UPathBezierData bezierData;
+        // 已到结尾
+        if (index == m_pathWps.Length - 1)
+        {
+            point = m_pathWps[m_pathWps.Length - 1];
+            return;
+        }
 
         // 找到当前路段的信息
         if (m_pathBezierMap.TryGetValue(index, out bezierData))

@@ -63,6 +63,7 @@ public class SharpStepEffect : ISwordEffect
     public void Detach()
     {
         m_renderer.sharedMaterial = SingletonStatic<GameManager>.Instance.BaseMat;
+        GameObject.Destroy(m_material);
         m_material = null;
         m_renderer = null;
 

@@ -43,8 +43,8 @@ public class StaticMessageTip : MonoBehaviour
     }
 
     /// <summary>
-    /// The callback is cleared after it runs so one click invokes it at most once; a new
-    /// ShowMessageBox replaces any callback not yet run.
+    /// The callback is cleared before it runs so one click invokes it at most once, and a box the
+    /// callback shows keeps its own; a new ShowMessageBox replaces any callback not yet run.
     /// </summary>
     private void OnClick()
     {
@@ -55,7 +55,8 @@ public class StaticMessageTip : MonoBehaviour
             return;
         }
 
-        m_actionCache();
+        var action = m_actionCache;
         m_actionCache = null;
+        action();
     }
 }

@@ -114,7 +114,7 @@ public class TextPrinter : MonoBehaviour
         if(m_iDelayTime >= 0)
         {
             InnerTimerHelper.RemoveTimer(SingletonStatic<TimerManager>.Instance, m_iDelayTime, false);
-            m_iDelayTime = 0;
+            m_iDelayTime = -1;
         }
 
         ChangePrintState(PrintState.Invalid);

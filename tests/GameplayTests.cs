@@ -164,11 +164,25 @@ public class GameplayControlTests
         Assert.Equal(manager.SwordData.ValidBound, manager.SwordData.ValidBound_Changed);
         Assert.Equal(0, manager.Steps[0].CurValue);
         Assert.True(MainScene.RunUntil(() => manager.Starting));
+        var sharp = manager.Steps[1];
         manager.Shutdown();
         MainScene.Frames(1);
         Assert.Null(manager.SwordData);
         Assert.Null(GameObject.Find("ExhibitSword"));
         Assert.Equal("shutdown", events[events.Count - 1]);
         Assert.Contains("restart", events);
+
+        // A stage whose sharp step is on the back sharpens the bottom edge only.
+        sharp.m_face = EOperateFace.StandBack;
+        try
+        {
+            manager.Start(1);
+            Assert.Equal(ESwordPartType.Normal, manager.SwordData.FindPart(ESwordDirection.Top).PartType);
+            Assert.Equal(ESwordPartType.Sharp, manager.SwordData.FindPart(ESwordDirection.Bottom).PartType);
+        }
+        finally
+        {
+            sharp.m_face = EOperateFace.StandFront;
+        }
     }
 }

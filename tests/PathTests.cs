@@ -52,6 +52,8 @@ public class PathTests
         Near(Vector3.forward, rotation * Vector3.forward);
         sim.GetTransformByProgress(1, out point, out rotation);
         Near(new Vector3(10, 0, 10), point);
+        sim.GetPoint(25, out point);
+        Near(new Vector3(10, 0, 10), point);
         sim.GetTransformCache(5, out point, out rotation);
         Near(Vector3.right, rotation * Vector3.forward);
         sim.GetPointCache(5.001f, out var cached);

@@ -349,6 +349,14 @@ public class WidgetTests
         Assert.False(box.activeSelf);
         Assert.Equal(1, runs);
 
+        // A box shown from the click callback keeps its own callback.
+        var tip = root.GetComponent<StaticMessageTip>();
+        tip.ShowMessageBox("Retry?", () => tip.ShowMessageBox("Again?", () => runs += 10));
+        button.GetComponent<Button>().onClick.Invoke();
+        Assert.True(box.activeSelf);
+        button.GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(11, runs);
+
         var fired = 0;
         SingletonStatic<TimerManager>.Instance.AddTimer(100, s => fired++, this);
         Steps(4);
@@ -374,9 +382,9 @@ public class WidgetTests
         var straight = Follower(Vector3.zero);
         var finished = 0;
         straight.SetTarget(end, false).SetDelay(0.2f).OnFinish(() => finished++);
-        Steps(5);
-        Assert.Equal(Vector3.zero, straight.transform.position);
         Steps(10);
+        Assert.Equal(Vector3.zero, straight.transform.position);
+        Steps(5);
         Assert.True(straight.transform.position.x > 0 && Mathf.Abs(straight.transform.position.y) < 1e-4f);
         Steps(300);
         Assert.Equal(1, finished);
@@ -444,8 +452,8 @@ public class WidgetTests
 
         var mesh = go.GetComponent<MeshFilter>().sharedMesh;
         Assert.Equal(3, source.vertexCount);
-        Assert.Equal(new[] { Vector3.right, Vector3.right * 2, Vector3.right * 2, Vector3.right * 3, Vector3.right * 3 },
-            mesh.vertices[3..]);
+        Assert.Equal(new[] { Vector3.up + Vector3.right, Vector3.right * 2, Vector3.up + Vector3.right * 2, Vector3.right * 3,
+            Vector3.up + Vector3.right * 3 }, mesh.vertices[3..]);
         Assert.Equal(new[] { 0, 1, 2, 1, 3, 2, 2, 3, 4, 3, 5, 4, 4, 5, 6, 5, 7, 6 }, mesh.triangles);
         Assert.Equal(8, mesh.normals.Length);
     }
