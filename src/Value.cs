@@ -3,8 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Holds m_innerValue × 1000^m_iBaseNum. After Normalize a nonzero mantissa's magnitude lies in [1,
-/// 1000), and a zero mantissa keeps whatever power it had. For example 1,500,000 is stored as 1.5
-/// at power 2.
+/// 1000), and a zero mantissa goes to power 0. For example 1,500,000 is stored as 1.5 at power 2.
 /// </summary>
 public struct Value : IEquatable<Value>
 {
@@ -82,7 +81,9 @@ public struct Value : IEquatable<Value>
 
 	public bool Equals(Value obj)
 	{
-		if (!m_innerValue.Equals(obj.m_innerValue))
+		Value value = normalized;
+		obj.Normalize();
+		if (!value.m_innerValue.Equals(obj.m_innerValue) || value.m_iBaseNum != obj.m_iBaseNum)
 		{
 			return false;
 		}
@@ -91,7 +92,7 @@ public struct Value : IEquatable<Value>
 
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		return normalized.m_innerValue.GetHashCode();
 	}
 
 	public int BaseNum => m_iBaseNum;
@@ -108,7 +109,7 @@ public struct Value : IEquatable<Value>
 			}
 			Value value = normalized;
 			// A normalized nonzero mantissa is at least 1 in magnitude, so this holds only for a
-			// zero mantissa at power zero or below.
+			// zero mantissa, which Normalize puts at power zero.
 			if (value.m_iBaseNum <= 0 && Mathf.Abs((float)value.m_innerValue) <= 1e-4f)
 			{
 				return true;
@@ -148,9 +149,15 @@ public struct Value : IEquatable<Value>
 	public static bool operator >=(Value a, Value b)
 	{
 		// Operands are not normalized here. The lower-power side is divided by 1000 per step,
-		// raising its power by one, and compared after each step until both powers match.
+		// raising its power by one, and compared after each step until both powers match. The early
+		// returns hold only while the divided side is not negative, so two negatives compare as
+		// their negations swapped.
 		if (a.m_iBaseNum != b.m_iBaseNum)
 		{
+			if (a.m_innerValue < 0.0 && b.m_innerValue < 0.0)
+			{
+				return -b >= -a;
+			}
 			if (a.m_iBaseNum > b.m_iBaseNum)
 			{
 				if (a.m_innerValue >= b.m_innerValue)
@@ -176,7 +183,7 @@ public struct Value : IEquatable<Value>
 			{
 				a.m_innerValue /= 1000.0;
 				a.m_iBaseNum++;
-				if (b.m_innerValue >= a.m_innerValue)
+				if (b.m_innerValue > a.m_innerValue)
 				{
 					return false;
 				}
@@ -196,6 +203,10 @@ public struct Value : IEquatable<Value>
 		// Same alignment as >=, with strict comparisons.
 		if (a.m_iBaseNum != b.m_iBaseNum)
 		{
+			if (a.m_innerValue < 0.0 && b.m_innerValue < 0.0)
+			{
+				return -b > -a;
+			}
 			if (a.m_iBaseNum > b.m_iBaseNum)
 			{
 				if (a.m_innerValue > b.m_innerValue)
@@ -221,7 +232,7 @@ public struct Value : IEquatable<Value>
 			{
 				a.m_innerValue /= 1000.0;
 				a.m_iBaseNum++;
-				if (b.m_innerValue > a.m_innerValue)
+				if (b.m_innerValue >= a.m_innerValue)
 				{
 					return false;
 				}
@@ -330,7 +341,11 @@ public struct Value : IEquatable<Value>
 	public static Value operator /(Value a, Value b)
 	{
 		// Powers subtract and mantissas divide, e.g. 6 at power 3 over 3 at power 1 gives 2 at
-		// power 2.
+		// power 2. A zero divisor yields zero at power 0, as the float and double forms do.
+		if (b.m_innerValue == 0.0)
+		{
+			return default(Value);
+		}
 		a.m_iBaseNum -= b.m_iBaseNum;
 		a.m_innerValue /= b.m_innerValue;
 		return a.normalized;
@@ -338,8 +353,7 @@ public struct Value : IEquatable<Value>
 
 	public static Value operator *(float b, Value a)
 	{
-		// A zero factor returns zero at power 0. Scaling the mantissa alone would leave a zero
-		// that keeps the old power, since Normalize leaves zero untouched.
+		// A zero factor returns zero at power 0.
 		if (b == 0f)
 		{
 			return default(Value);
@@ -423,12 +437,12 @@ public struct Value : IEquatable<Value>
 
 	/// <summary>
 	/// Works on the magnitude so the same loops serve negative values, then restores the sign. E.g.
-	/// -0.002 at power 0 becomes -2 at power -1.
+	/// -0.002 at power 0 becomes -2 at power -1. A zero mantissa goes to power 0.
 	/// </summary>
 	public void Normalize()
 	{
 		double num = m_innerValue;
-		int num2 = m_iBaseNum;
+		int num2 = (num == 0.0) ? 0 : m_iBaseNum;
 		bool flag = false;
 		if (num < 0.0)
 		{
@@ -468,7 +482,7 @@ public struct Value : IEquatable<Value>
 	public static Value Normalize(Value value)
 	{
 		double num = value.m_innerValue;
-		int num2 = value.m_iBaseNum;
+		int num2 = (num == 0.0) ? 0 : value.m_iBaseNum;
 		bool flag = false;
 		if (num < 0.0)
 		{
@@ -564,6 +578,12 @@ public struct Value : IEquatable<Value>
 			flag = true;
 			num2 = 0.0 - num2;
 		}
+		// Below one the magnitude moves to power 0, so two decimals show, e.g. 0.5 gives "0.50".
+		if (num < 0)
+		{
+			num2 = Math.Abs(value.ToDouble());
+			num = 0;
+		}
 		if (num < 0 || (num == 0 && num2 < 9.9999997473787516E-05))
 		{
 			return "0";
@@ -654,7 +674,7 @@ public struct Value : IEquatable<Value>
 		}
 		return new Value(0.0, iBaseNum)
 		{
-			m_innerValue = double.Parse(text)
+			m_innerValue = double.Parse(text, System.Globalization.CultureInfo.InvariantCulture)
 		};
 	}
 
@@ -712,7 +732,11 @@ public struct Value : IEquatable<Value>
 	public static BigValue ToBigValue(Value value)
 	{
 		// Multiplies the mantissa by 10^(3 × power), e.g. 2.5 at power 2 gives 2,500,000. A
-		// negative power gets a factor of one from EnhancePow.
+		// negative power divides instead, e.g. 2.5 at power -1 gives 0.0025.
+		if (value.m_iBaseNum < 0)
+		{
+			return value.m_innerValue / BigValue.EnhancePow(10f, -value.m_iBaseNum * 3);
+		}
 		return BigValue.EnhancePow(10f, value.m_iBaseNum * 3) * value.m_innerValue;
 	}
 }

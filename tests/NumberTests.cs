@@ -52,6 +52,15 @@ public class NumberTests
         Assert.Equal("2M", (new Value(6, 3) / new Value(3, 1)).ToIntString());
         Assert.True(new Value(1, 2) > new Value(999, 1));
         Assert.True(new Value(-1, 2) < new Value(1, 0));
+        Assert.False(new Value(-1, 1) >= new Value(-500, 0));
+        Assert.True(new Value(-500, 0) > new Value(-1, 1));
+        Assert.NotEqual(new Value(1, 1), new Value(1, 0));
+        Assert.Equal(new Value(1, 1), new Value(1000, 0));
+
+        var zero = new Value(5, 3) - new Value(5, 3);
+        Assert.True(zero.IsZeroOrNegative);
+        Assert.Equal(7, (zero + new Value(7, 0)).ToDouble());
+        Assert.Equal(default(Value), new Value(6, 3) / new Value(0, 1));
 
         var v = new Value(-0.002, 0);
         v.Normalize();
@@ -62,5 +71,16 @@ public class NumberTests
         Assert.Equal("1aa", new Value(1, 5).ToIntString());
         Assert.Equal("12.34M", new Value(12.34, 2).ToFloatString());
         Assert.Equal("-3.50", new Value(-3.5, 0).ToFloatString());
+
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1234.5, Value.Trans(new BigValue("1234.5")).ToDouble());
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
     }
 }
