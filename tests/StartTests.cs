@@ -18,6 +18,7 @@ public class StartTests
     {
         readonly HttpListener m_listener = new HttpListener();
         public string Text;
+        public int Status = 200;
 
         public ListServer(string text)
         {
@@ -32,6 +33,7 @@ public class StartTests
                 {
                     var context = await m_listener.GetContextAsync();
                     var body = Encoding.UTF8.GetBytes(Text);
+                    context.Response.StatusCode = Status;
                     await context.Response.OutputStream.WriteAsync(body);
                     context.Response.Close();
                 }
@@ -116,6 +118,27 @@ public class StartTests
             MainScene.Frames(3);
             Assert.Null(MessageBox);
             Assert.NotNull(HydraServerSelector.s_curServerInfo);
+        }
+    }
+
+    [Fact]
+    public void AnErrorStatusOrAGarbledListRetriesThroughTheBox()
+    {
+        foreach (var (status, text) in new[] { (500, "busy"), (200, ""), (200, "<html>busy</html>") })
+        {
+            using (var server = new ListServer(text) { Status = status })
+            {
+                StartScene();
+                HydraServerSelector.s_curServerInfo = null;
+                MainScene.Frames(200);
+                Assert.Equal("Network connection error, please check your network status and try again",
+                    MessageBox.transform.Find("Msg").GetComponent<Text>().text);
+                (server.Status, server.Text) = (200, "[" + Entry("android", 9) + "]");
+                GameObject.Find("StaticMessageTip/MessageBox/MessageButton").GetComponent<Button>().onClick.Invoke();
+                MainScene.Frames(3);
+                Assert.Null(MessageBox);
+                Assert.Equal("android", HydraServerSelector.s_curServerInfo["platform_name"].ToString());
+            }
         }
     }
 

@@ -307,14 +307,29 @@ namespace HydraStatic
                     // The request finished without any problem.
                     case HTTPRequestStates.Finished:
                         string responStr = response.DataAsText;
+                        // An error status or an empty body is retried like a failed request.
+                        if (!response.IsSuccess || string.IsNullOrEmpty(responStr))
+                        {
+                            goto case HTTPRequestStates.Error;
+                        }
                         // Strips a leading byte-order mark, which LitJson would otherwise reject
-                        // as invalid JSON. An empty response throws here.
+                        // as invalid JSON.
                         if (responStr[0] == 0xFEFF || responStr[0] == 0xFFFE)
                         {
                             responStr = responStr.Substring(1);
                         }
 
-                        OnGetServerInfo(JsonMapper.ToObject(responStr));
+                        JsonData serverInfo;
+                        try
+                        {
+                            serverInfo = JsonMapper.ToObject(responStr);
+                        }
+                        catch (JsonException)
+                        {
+                            // A body that is not JSON is retried the same way.
+                            goto case HTTPRequestStates.Error;
+                        }
+                        OnGetServerInfo(serverInfo);
                         m_waitingText.gameObject.SetActive(false);
                         break;
 

@@ -1,7 +1,7 @@
 // Stand-in for BestHTTP's HTTPRequest, HTTPResponse, HTTPRequestStates and OnRequestFinishedDelegate (BestHTTP): a
 // GET handed on to HttpClient. The callback runs on the engine's main loop (EngineLoop.onUpdate) in the frame after
 // Send, which waits for the answer, so runs don't depend on the machine's speed: Finished when any response came
-// back, TimedOut when HttpClient timed out, Error otherwise.
+// back (IsSuccess for a 2xx status), TimedOut when HttpClient timed out, Error otherwise.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -25,6 +25,7 @@ namespace BestHTTP
     public class HTTPResponse
     {
         public string DataAsText { get; internal set; }
+        public bool IsSuccess { get; internal set; }
     }
 
     public class HTTPRequest
@@ -34,7 +35,7 @@ namespace BestHTTP
 
         private readonly Uri m_uri;
         private readonly OnRequestFinishedDelegate m_callback;
-        private Task<string> m_task;
+        private Task<HTTPResponse> m_task;
 
         static HTTPRequest()
         {
@@ -57,11 +58,12 @@ namespace BestHTTP
             s_sent.Add(this);
         }
 
-        private static async Task<string> Get(Uri uri)
+        private static async Task<HTTPResponse> Get(Uri uri)
         {
             HttpResponseMessage message = await s_client.GetAsync(uri);
             // The body's bytes as UTF-8 text, a leading byte-order mark kept.
-            return System.Text.Encoding.UTF8.GetString(await message.Content.ReadAsByteArrayAsync());
+            string text = System.Text.Encoding.UTF8.GetString(await message.Content.ReadAsByteArrayAsync());
+            return new HTTPResponse { DataAsText = text, IsSuccess = message.IsSuccessStatusCode };
         }
 
         private static void Tick()
@@ -74,7 +76,7 @@ namespace BestHTTP
                 if (request.m_task.IsCompletedSuccessfully)
                 {
                     request.State = HTTPRequestStates.Finished;
-                    response = new HTTPResponse { DataAsText = request.m_task.Result };
+                    response = request.m_task.Result;
                 }
                 else
                 {
