@@ -38,8 +38,17 @@ public class ConfigTests
         Assert.Same(stage, combined.cfg1);
         Assert.Equal("Complete", combined.cfg2.str);
         Assert.Equal("完成", combined.cfg3.str);
-        Assert.Throws<System.InvalidCastException>(() => CombineConfigFinder<StageDataItem, ResENTextItem>.Find(1u));
+        // The default key is the uint id: stage 1 keys text row 1.
+        Assert.Equal("Start", CombineConfigFinder<StageDataItem, ResENTextItem>.Find(1u).cfg2.str);
+        Assert.Equal("开始", CombineConfigFinder<StageDataItem, ResENTextItem, ResCNSTextItem>.Find(1u).cfg3.str);
 
+        ConfigManager.Instance.ClearConfig<ConfigData<uint, ResENTextItem>>();
+        Assert.Empty(ConfigFinder<ResENTextItem>.GetAll());
+        Assert.Equal(2, ConfigFinder<ResCNSTextItem>.GetAll().Count);
+        LoadAll();
+
+        // A key with no GLOBAL_TYPE member is skipped, and the rest still load.
+        ConfigFinder<string, ResGlobalCfgItem>.GetAll().Add("GLOBAL_TYPE_PLAYER_LUCK", new ResGlobalCfgItem());
         ValueConfig.Instance.InitConfig();
         Assert.Equal(10, GlobalValue.Get(CommMacro.GLOBAL_TYPE.PLAYER_DEFAULT_DEFENCE));
         Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => GlobalValue.Get(CommMacro.GLOBAL_TYPE.PLAYER_MANA_LEVEL_COEF));
@@ -114,6 +123,10 @@ public class ConfigTests
         Assert.True(taboo.Check_user_name_isTaboo("I am ＧＭ"));
         Assert.True(taboo.Check_user_name_isTaboo("客服001"));
         Assert.False(taboo.Check_user_name_isTaboo("hero"));
+        // Banned letters spread apart are no match: "Gem" holds g and m of "gm".
+        Assert.False(taboo.Check_user_name_isTaboo("Gem"));
+        Assert.Equal("a gem", taboo.PassString("a gem"));
+        Assert.Equal("**** and ****", taboo.PassString("fuck and shit"));
         Assert.Equal("a **** b", taboo.PassString("a fuck b"));
         Assert.Equal("a ***** b", taboo.PassString("a shi t b\nsecond line"));
         Assert.Equal("I am **", taboo.PassString("I am gm"));

@@ -49,7 +49,7 @@ namespace HydraStatic
         public T2 cfg2;
         /// <summary>
         /// keyName2 must name a public instance field of T1. GetField sees fields only, not
-        /// properties. The field's boxed value must be exactly int, or the unboxing cast throws.
+        /// properties. The field must hold an int or, like the default "id", a uint.
         /// </summary>
         public Config(T1 baseItem, string keyName2)
         {
@@ -57,7 +57,7 @@ namespace HydraStatic
             cfg1 = baseItem;
             Type t1 = typeof(T1);
             var f1 = t1.GetField(keyName2);
-            int key = (int)f1.GetValue(cfg1);
+            int key = Convert.ToInt32(f1.GetValue(cfg1));
             // A negative value wraps on the uint cast, so -1 becomes 4294967295. cfg2 is null when
             // no row has that key.
             cfg2 = ConfigFinder<T2>.Find((uint)key);
@@ -74,7 +74,7 @@ namespace HydraStatic
         {
             Type t1 = typeof(T1);
             var f1 = t1.GetField(keyName3);
-            int key = (int)f1.GetValue(cfg1);
+            int key = Convert.ToInt32(f1.GetValue(cfg1));
             cfg3 = ConfigFinder<T3>.Find((uint)key);
         }
     }
@@ -85,7 +85,7 @@ namespace HydraStatic
         {
             Type t1 = typeof(T1);
             var f1 = t1.GetField(keyName4);
-            int key = (int)f1.GetValue(cfg1);
+            int key = Convert.ToInt32(f1.GetValue(cfg1));
             cfg4 = ConfigFinder<T4>.Find((uint)key);
         }
     }

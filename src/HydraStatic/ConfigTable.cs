@@ -305,9 +305,10 @@ namespace HydraStatic
             jData.Clear();
         }
 
-        public void ClearConfig<TValue>() where TValue : ConfigBase
+        public void ClearConfig<TValue>() where TValue : ConfigBase, new()
         {
-            ((ConfigBase)m_allConfig[ConfigID<TValue>.ID]).Clear();
+            // The slot comes from the table's row type, as InitConfig stores it.
+            ((ConfigBase)m_allConfig[new TValue().GetID()]).Clear();
         }
     }
 

@@ -271,6 +271,10 @@ namespace RalriDor
                         dictionary = this.get_initial_tree();
                         i = num + j + 1;
                     }
+                    else
+                    {
+                        break;
+                    }
                 }
                 // A prefix was started but never completed, so retry from the next start position.
                 if (flag)
@@ -336,6 +340,11 @@ namespace RalriDor
                         dictionary = this.get_initial_tree();
                         i = num + j + 1;
                     }
+                    else
+                    {
+                        // Any other character off the trie path ends the partial match.
+                        break;
+                    }
                 }
                 if (flag)
                 {
@@ -349,7 +358,14 @@ namespace RalriDor
                         i++;
                     }
                 }
-                list.AddRange(list2);
+                if (list2.Count > 0)
+                {
+                    // The whole span of the match, spaces skipped inside it included.
+                    for (int k = list2[0]; k <= list2[list2.Count - 1]; k++)
+                    {
+                        list.Add(k);
+                    }
+                }
             }
             Comparison<int> comparer = delegate (int key1, int key2)
             {
@@ -366,11 +382,10 @@ namespace RalriDor
             if (list.Count > 0)
             {
                 char[] array = content.ToCharArray();
-                // Fills everything from the first to the last flagged index, including clean text
-                // between two separate matches.
-                for (int l = list[0]; l <= list[list.Count - 1]; l++)
+                // Fills each flagged index, so clean text between two separate matches stays.
+                for (int l = 0; l < list.Count; l++)
                 {
-                    array[l] = '*';
+                    array[list[l]] = '*';
                 }
                 content = new string(array);
             }

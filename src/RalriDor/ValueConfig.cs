@@ -11,7 +11,7 @@ namespace RalriDor
 
         /// <summary>
         /// Maps each config key, with its "GLOBAL_TYPE_" prefix removed, to an enum member. A key
-        /// with no matching member makes Enum.Parse throw, and the null check never sees it.
+        /// with no matching member leaves ty null, so it is asserted and skipped.
         /// </summary>
         public void InitConfig()
         {
@@ -21,7 +21,7 @@ namespace RalriDor
             {
                 var item = it.Current;
                 var nm = item.Key.Replace("GLOBAL_TYPE_", "");
-                var ty = Enum.Parse(typeof(CommMacro.GLOBAL_TYPE), nm);
+                Enum.TryParse(typeof(CommMacro.GLOBAL_TYPE), nm, out var ty);
                 HDebug.Assert(ty != null, "global value error!!! " + nm, true);
                 if (ty != null)
                 {
