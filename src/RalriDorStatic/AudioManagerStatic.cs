@@ -22,8 +22,8 @@ namespace RalriDorStatic
         private SimpleItemPool<UAudioPlayer> m_specialSoundPlayerPool;
         private readonly List<UAudioPlayer> m_specialSoundPlayerList = new List<UAudioPlayer>();
         /// <summary>
-        /// Bgm and sound clips share this cache keyed by bare name. A bgm and a sound with the same
-        /// name resolve to whichever loaded first.
+        /// Bgm and sound clips share this cache, sounds keyed by bare name and bgm by "@bgm/" and its
+        /// name, so a bgm and a sound with the same name stay apart.
         /// </summary>
         private readonly Dictionary<string, AudioClip> m_clipCacheMap = new Dictionary<string, AudioClip>();       // 没 UnLoad
 
@@ -97,8 +97,8 @@ namespace RalriDorStatic
                     m_bgmAudioPlayer.clip = clip;
                     m_bgmAudioPlayer.Play();
                 });
-                // Target volume is read now. An ApplyBgmVolume call during the fade is overridden
-                // as the tween runs.
+                // Target volume is read now. An ApplyBgmVolume call during the fade completes it
+                // first.
                 m_bgmFadeAnim.Append(m_bgmAudioPlayer.DOFade(m_bgmVolume, 0.5f));
                 m_bgmFadeAnim.AppendCallback(() =>
                 {
@@ -153,6 +153,11 @@ namespace RalriDorStatic
         
         public void ApplyBgmVolume(float volume, bool mute)
         {
+            // A running fade ends first, so it can't tween the volume back afterwards.
+            if (m_bgmFadeAnim != null)
+            {
+                m_bgmFadeAnim.Complete(true);
+            }
             // The new values take effect and are written to PlayerPrefs immediately.
             m_bgmMute = m_bgmAudioPlayer.mute = mute;
             PlayerPrefs.SetInt(SAVE_BGM_MUTE, m_bgmMute ? 1 : 0);
@@ -174,10 +179,10 @@ namespace RalriDorStatic
 
         public AudioClip GetAudioClip_Bgm(string type)
         {
-            if (!m_clipCacheMap.TryGetValue(type, out var clip))
+            if (!m_clipCacheMap.TryGetValue("@bgm/" + type, out var clip))
             {
                 clip = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<AudioClip>($"resources/@bgm/{type}.mp3", ResourceCacheType.rctRefAdd);
-                m_clipCacheMap.Add(type, clip);
+                m_clipCacheMap.Add("@bgm/" + type, clip);
             }
             return clip;
         }

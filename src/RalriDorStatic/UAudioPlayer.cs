@@ -25,11 +25,13 @@ namespace RalriDorStatic
         {
             m_audioSource.clip = ClipGetter(type);
             m_audioSource.Play();
+            m_isPause = false;
         }
 
         public void Stop()
         {
             m_audioSource.Stop();
+            m_isPause = false;
         }
 
         public void SetPause(bool pause)
