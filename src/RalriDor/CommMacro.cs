@@ -853,8 +853,8 @@ namespace RalriDor
             side_mat = para[5].ToString();
             grind_mat = para[6].ToString();
             sharp_mat = para[7].ToString();
-            // float.Parse depends on the current culture, so under a culture that uses a comma as
-            // the decimal separator, table values such as "0.5" parse differently or throw.
+            // float.Parse reads the current culture, the same one JsonData.ToString writes a number
+            // cell in, so number cells round-trip; a cell written as the string "0.5" would not.
             thickness = float.Parse(para[8].ToString());
             width = float.Parse(para[9].ToString());
             // nose_range is parsed as an int while the neighbouring sizes are floats, so this
