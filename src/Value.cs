@@ -110,7 +110,7 @@ public struct Value : IEquatable<Value>
 			Value value = normalized;
 			// A normalized nonzero mantissa is at least 1 in magnitude, so this holds only for a
 			// zero mantissa, which Normalize puts at power zero.
-			if (value.m_iBaseNum <= 0 && Mathf.Abs((float)value.m_innerValue) <= 1e-4f)
+			if (value.m_iBaseNum <= 0 && Mathf.Abs((float)value.m_innerValue) <= ZERO_FLOAT)
 			{
 				return true;
 			}
@@ -127,23 +127,23 @@ public struct Value : IEquatable<Value>
 	{
 		// Applies the power one factor of 1000 at a time, e.g. 2.5 at power 2 gives 2,500,000 and
 		// 2.5 at power -1 gives 0.0025.
-		int num = m_iBaseNum;
-		double num2 = m_innerValue;
-		if (num > 0)
+		int power = m_iBaseNum;
+		double result = m_innerValue;
+		if (power > 0)
 		{
-			while (--num >= 0)
+			while (--power >= 0)
 			{
-				num2 *= 1000.0;
+				result *= 1000.0;
 			}
 		}
 		else
 		{
-			while (++num <= 0)
+			while (++power <= 0)
 			{
-				num2 /= 1000.0;
+				result /= 1000.0;
 			}
 		}
-		return num2;
+		return result;
 	}
 
 	public static bool operator >=(Value a, Value b)
@@ -263,28 +263,28 @@ public struct Value : IEquatable<Value>
 		{
 			// b is rescaled to a's power, one factor of 1000 per unit of difference, e.g. 1.5 at
 			// power 3 plus 2 at power 1 gives 1.500002 at power 3.
-			int num = a.m_iBaseNum - b.m_iBaseNum;
-			if (num > 0)
+			int powerGap = a.m_iBaseNum - b.m_iBaseNum;
+			if (powerGap > 0)
 			{
 				// A gap above 2 powers, a factor over one million, returns a unchanged and b is
 				// dropped.
-				if (num > 2)
+				if (powerGap > MAX_NUM_DELTA)
 				{
 					return a;
 				}
-				while (--num >= 0)
+				while (--powerGap >= 0)
 				{
 					b.m_innerValue /= 1000.0;
 				}
 			}
 			else
 			{
-				if (num < -2)
+				if (powerGap < -MAX_NUM_DELTA)
 				{
 					return b;
 				}
 				// b is multiplied up to a's lower power, so the result keeps a's power.
-				while (++num <= 0)
+				while (++powerGap <= 0)
 				{
 					b.m_innerValue *= 1000.0;
 				}
@@ -300,26 +300,26 @@ public struct Value : IEquatable<Value>
 		b.Normalize();
 		if (a.m_iBaseNum != b.m_iBaseNum)
 		{
-			int num = a.m_iBaseNum - b.m_iBaseNum;
-			if (num > 0)
+			int powerGap = a.m_iBaseNum - b.m_iBaseNum;
+			if (powerGap > 0)
 			{
-				if (num > 2)
+				if (powerGap > MAX_NUM_DELTA)
 				{
 					return a;
 				}
-				while (--num >= 0)
+				while (--powerGap >= 0)
 				{
 					b.m_innerValue /= 1000.0;
 				}
 			}
 			else
 			{
-				if (num < -2)
+				if (powerGap < -MAX_NUM_DELTA)
 				{
 					// For subtraction the dropped operand is a, so the result is b negated.
 					return -b;
 				}
-				while (++num <= 0)
+				while (++powerGap <= 0)
 				{
 					b.m_innerValue *= 1000.0;
 				}
@@ -441,38 +441,38 @@ public struct Value : IEquatable<Value>
 	/// </summary>
 	public void Normalize()
 	{
-		double num = m_innerValue;
-		int num2 = (num == 0.0) ? 0 : m_iBaseNum;
-		bool flag = false;
-		if (num < 0.0)
+		double mantissa = m_innerValue;
+		int power = (mantissa == 0.0) ? 0 : m_iBaseNum;
+		bool isNegative = false;
+		if (mantissa < 0.0)
 		{
-			flag = true;
-			num = 0.0 - num;
+			isNegative = true;
+			mantissa = -mantissa;
 		}
-		if (num >= 1000.0)
-		{
-			do
-			{
-				num /= 1000.0;
-				num2++;
-			}
-			while (num >= 1000.0);
-		}
-		else if (num < 1.0 && num > 0.0)
+		if (mantissa >= 1000.0)
 		{
 			do
 			{
-				num *= 1000.0;
-				num2--;
+				mantissa /= 1000.0;
+				power++;
 			}
-			while (num < 1.0);
+			while (mantissa >= 1000.0);
 		}
-		if (flag)
+		else if (mantissa < 1.0 && mantissa > 0.0)
 		{
-			num = 0.0 - num;
+			do
+			{
+				mantissa *= 1000.0;
+				power--;
+			}
+			while (mantissa < 1.0);
 		}
-		m_innerValue = num;
-		m_iBaseNum = num2;
+		if (isNegative)
+		{
+			mantissa = -mantissa;
+		}
+		m_innerValue = mantissa;
+		m_iBaseNum = power;
 	}
 
 	/// <summary>
@@ -481,141 +481,141 @@ public struct Value : IEquatable<Value>
 	/// </summary>
 	public static Value Normalize(Value value)
 	{
-		double num = value.m_innerValue;
-		int num2 = (num == 0.0) ? 0 : value.m_iBaseNum;
-		bool flag = false;
-		if (num < 0.0)
+		double mantissa = value.m_innerValue;
+		int power = (mantissa == 0.0) ? 0 : value.m_iBaseNum;
+		bool isNegative = false;
+		if (mantissa < 0.0)
 		{
-			flag = true;
-			num = 0.0 - num;
+			isNegative = true;
+			mantissa = -mantissa;
 		}
-		if (num >= 1000.0)
-		{
-			do
-			{
-				num /= 1000.0;
-				num2++;
-			}
-			while (num >= 1000.0);
-		}
-		else if (num < 1.0 && num > 0.0)
+		if (mantissa >= 1000.0)
 		{
 			do
 			{
-				num *= 1000.0;
-				num2--;
+				mantissa /= 1000.0;
+				power++;
 			}
-			while (num < 1.0);
+			while (mantissa >= 1000.0);
 		}
-		if (flag)
+		else if (mantissa < 1.0 && mantissa > 0.0)
 		{
-			num = 0.0 - num;
+			do
+			{
+				mantissa *= 1000.0;
+				power--;
+			}
+			while (mantissa < 1.0);
 		}
-		value.m_innerValue = num;
-		value.m_iBaseNum = num2;
+		if (isNegative)
+		{
+			mantissa = -mantissa;
+		}
+		value.m_innerValue = mantissa;
+		value.m_iBaseNum = power;
 		return value;
 	}
 
 	public string ToIntString()
 	{
 		Value value = normalized;
-		int num = value.m_iBaseNum;
-		double num2 = value.m_innerValue;
-		bool flag = false;
-		if (num2 < 0.0)
+		int power = value.m_iBaseNum;
+		double magnitude = value.m_innerValue;
+		bool isNegative = false;
+		if (magnitude < 0.0)
 		{
-			flag = true;
-			num2 = 0.0 - num2;
+			isNegative = true;
+			magnitude = -magnitude;
 		}
 		// Any negative power prints as "0", so normalized values below 1 are not shown.
-		if (num < 0 || (num == 0 && num2 < 9.9999997473787516E-05))
+		if (power < 0 || (power == 0 && magnitude < ZERO_FLOAT))
 		{
 			return "0";
 		}
-		if (num == 0)
+		if (power == 0)
 		{
-			return $"{(flag ? "-" : string.Empty)}{(int)num2}";
+			return $"{(isNegative ? "-" : string.Empty)}{(int)magnitude}";
 		}
-		string arg;
+		string suffix;
 		// Powers 1 to 4 use K, M, B, T. From power 5 two letters follow, (power - 5) / 26 and
 		// (power - 5) % 26, so 5 gives "aa", 6 "ab" and 31 "ba". Powers above 680 index past
 		// s_allTail.
-		switch (num)
+		switch (power)
 		{
 		case 1:
-			arg = "K";
+			suffix = "K";
 			break;
 		case 2:
-			arg = "M";
+			suffix = "M";
 			break;
 		case 3:
-			arg = "B";
+			suffix = "B";
 			break;
 		case 4:
-			arg = "T";
+			suffix = "T";
 			break;
 		default:
 		{
-			int num3 = (num - 1 - 4) / 26;
-			int num4 = (num - 1 - 4) % 26;
-			arg = s_allTail[num3] + s_allTail[num4];
+			int first = (power - 1 - 4) / 26;
+			int second = (power - 1 - 4) % 26;
+			suffix = s_allTail[first] + s_allTail[second];
 			break;
 		}
 		}
 		// The "0" format rounds the mantissa to a whole number, e.g. 12.34 at power 2 prints
 		// "12M".
-		return $"{(flag ? "-" : string.Empty)}{num2:0}{arg}";
+		return $"{(isNegative ? "-" : string.Empty)}{magnitude:0}{suffix}";
 	}
 
 	public string ToFloatString()
 	{
 		Value value = normalized;
-		int num = value.m_iBaseNum;
-		double num2 = value.m_innerValue;
-		bool flag = false;
-		if (num2 < 0.0)
+		int power = value.m_iBaseNum;
+		double magnitude = value.m_innerValue;
+		bool isNegative = false;
+		if (magnitude < 0.0)
 		{
-			flag = true;
-			num2 = 0.0 - num2;
+			isNegative = true;
+			magnitude = -magnitude;
 		}
 		// Below one the magnitude moves to power 0, so two decimals show, e.g. 0.5 gives "0.50".
-		if (num < 0)
+		if (power < 0)
 		{
-			num2 = Math.Abs(value.ToDouble());
-			num = 0;
+			magnitude = Math.Abs(value.ToDouble());
+			power = 0;
 		}
-		if (num < 0 || (num == 0 && num2 < 9.9999997473787516E-05))
+		if (power < 0 || (power == 0 && magnitude < ZERO_FLOAT))
 		{
 			return "0";
 		}
-		if (num == 0)
+		if (power == 0)
 		{
-			return $"{(flag ? "-" : string.Empty)}{num2:0.00}";
+			return $"{(isNegative ? "-" : string.Empty)}{magnitude:0.00}";
 		}
-		string arg;
-		switch (num)
+		string suffix;
+		switch (power)
 		{
 		case 1:
-			arg = "K";
+			suffix = "K";
 			break;
 		case 2:
-			arg = "M";
+			suffix = "M";
 			break;
 		case 3:
-			arg = "B";
+			suffix = "B";
 			break;
 		case 4:
-			arg = "T";
+			suffix = "T";
 			break;
 		default:
 		{
-			int num3 = (num - 1 - 4) / 26;
-			int num4 = (num - 1 - 4) % 26;
-			arg = s_allTail[num3] + s_allTail[num4];
+			int first = (power - 1 - 4) / 26;
+			int second = (power - 1 - 4) % 26;
+			suffix = s_allTail[first] + s_allTail[second];
 			break;
 		}
 		}
-		return $"{(flag ? "-" : string.Empty)}{num2:0.00}{arg}";
+		return $"{(isNegative ? "-" : string.Empty)}{magnitude:0.00}{suffix}";
 	}
 
 	public override string ToString()
@@ -638,17 +638,17 @@ public struct Value : IEquatable<Value>
 		{
 			text = text.Substring(1, text.Length - 1);
 		}
-		int num = text.IndexOf('.');
-		if (num > 0)
+		int dotIndex = text.IndexOf('.');
+		if (dotIndex > 0)
 		{
-			text = text.Substring(0, num);
+			text = text.Substring(0, dotIndex);
 		}
-		else if (num == 0)
+		else if (dotIndex == 0)
 		{
 			return 0;
 		}
-		int num2 = text.Length / 3 - 1;
-		return (num2 >= 0) ? num2 : 0;
+		int baseNum = text.Length / 3 - 1;
+		return (baseNum >= 0) ? baseNum : 0;
 	}
 
 	public static Value Trans(BigValue v, int precision = 3)
@@ -658,16 +658,16 @@ public struct Value : IEquatable<Value>
 		// 99999 at power 0.
 		v /= BigValue.EnhancePow(10f, iBaseNum * 3);
 		string text = v.m_innerValue.ToString();
-		int num = text.IndexOf('.');
+		int dotIndex = text.IndexOf('.');
 		int length = 0;
-		if (num > 0)
+		if (dotIndex > 0)
 		{
 			// Cuts the text rather than rounding. With the default precision of 3 this keeps the
 			// dot and two decimals, e.g. "123.456789" becomes "123.45".
-			length = ((text.Length <= num + precision) ? text.Length : (num + precision));
+			length = ((text.Length <= dotIndex + precision) ? text.Length : (dotIndex + precision));
 			text = text.Substring(0, length);
 		}
-		else if (num == 0)
+		else if (dotIndex == 0)
 		{
 			length = ((text.Length <= s_iIgnoreRate) ? text.Length : s_iIgnoreRate);
 			text = text.Substring(0, length);
@@ -686,43 +686,43 @@ public struct Value : IEquatable<Value>
 		{
 			return v.ToString();
 		}
-		int num = 0;
-		bool flag = false;
+		int power = 0;
+		bool isNegative = false;
 		if (v < 0f)
 		{
-			flag = true;
-			v = 0f - v;
+			isNegative = true;
+			v = -v;
 		}
 		while (v >= 1000f)
 		{
-			num++;
+			power++;
 			v /= 1000f;
 		}
-		string arg;
-		switch (num)
+		string suffix;
+		switch (power)
 		{
 		case 1:
-			arg = "K";
+			suffix = "K";
 			break;
 		case 2:
-			arg = "M";
+			suffix = "M";
 			break;
 		case 3:
-			arg = "B";
+			suffix = "B";
 			break;
 		case 4:
-			arg = "T";
+			suffix = "T";
 			break;
 		default:
 		{
-			int num2 = (num - 1 - 4) / 26;
-			int num3 = (num - 1 - 4) % 26;
-			arg = s_allTail[num2] + s_allTail[num3];
+			int first = (power - 1 - 4) / 26;
+			int second = (power - 1 - 4) % 26;
+			suffix = s_allTail[first] + s_allTail[second];
 			break;
 		}
 		}
-		string text = $"{v:f2}{arg}";
-		if (flag)
+		string text = $"{v:f2}{suffix}";
+		if (isNegative)
 		{
 			text = $"-{text}";
 		}
