@@ -82,7 +82,7 @@ public struct BigValue : IEquatable<BigValue>
 
 	public bool Equals(BigValue obj)
 	{
-		if (!m_innerValue.Equals((object)obj.m_innerValue))
+		if (!m_innerValue.Equals(obj.m_innerValue))
 		{
 			return false;
 		}
@@ -94,12 +94,12 @@ public struct BigValue : IEquatable<BigValue>
 		// Truncates toward zero by cutting the text at the dot, e.g. "-12.7" becomes "-12". Text
 		// starting with the dot becomes "0".
 		string text = m_innerValue.ToString();
-		int num = text.IndexOf('.');
-		if (num > 0)
+		int dotIndex = text.IndexOf('.');
+		if (dotIndex > 0)
 		{
-			text = text.Substring(0, num);
+			text = text.Substring(0, dotIndex);
 		}
-		else if (num == 0)
+		else if (dotIndex == 0)
 		{
 			text = "0";
 		}
@@ -143,35 +143,35 @@ public struct BigValue : IEquatable<BigValue>
 
 	public static BigValue operator -(BigValue a)
 	{
-		BigValue result = (BigValue)0;
+		BigValue result = 0;
 		result.m_innerValue = -a.m_innerValue;
 		return result;
 	}
 
 	public static BigValue operator +(BigValue a, BigValue b)
 	{
-		BigValue result = (BigValue)0;
+		BigValue result = 0;
 		result.m_innerValue = a.m_innerValue + b.m_innerValue;
 		return result;
 	}
 
 	public static BigValue operator -(BigValue a, BigValue b)
 	{
-		BigValue result = (BigValue)0;
+		BigValue result = 0;
 		result.m_innerValue = a.m_innerValue - b.m_innerValue;
 		return result;
 	}
 
 	public static BigValue operator *(BigValue a, BigValue b)
 	{
-		BigValue result = (BigValue)0;
+		BigValue result = 0;
 		result.m_innerValue = a.m_innerValue * b.m_innerValue;
 		return result;
 	}
 
 	public static BigValue operator /(BigValue a, BigValue b)
 	{
-		BigValue result = (BigValue)0;
+		BigValue result = 0;
 		result.m_innerValue = a.m_innerValue / b.m_innerValue;
 		return result;
 	}
@@ -231,7 +231,7 @@ public struct BigValue : IEquatable<BigValue>
 		}
 		if (p == 1f)
 		{
-			return (BigValue)n;
+			return n;
 		}
 		BigValue result = (BigValue)1;
 		if (n <= 2f)
@@ -240,11 +240,11 @@ public struct BigValue : IEquatable<BigValue>
 			{
 				if (p < 64f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 64f);
+					result *= UnityEngine.Mathf.Pow(n, 64f);
 				}
 				p -= 64f;
 			}
@@ -255,11 +255,11 @@ public struct BigValue : IEquatable<BigValue>
 			{
 				if (p < 32f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 32f);
+					result *= UnityEngine.Mathf.Pow(n, 32f);
 				}
 				p -= 32f;
 			}
@@ -270,56 +270,56 @@ public struct BigValue : IEquatable<BigValue>
 			{
 				if (p < 21f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 21f);
+					result *= UnityEngine.Mathf.Pow(n, 21f);
 				}
 				p -= 21f;
 			}
 		}
-		else if (n <= 5E+03f)
+		else if (n <= 5000f)
 		{
 			while (p > 0f)
 			{
 				if (p < 10f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 10f);
+					result *= UnityEngine.Mathf.Pow(n, 10f);
 				}
 				p -= 10f;
 			}
 		}
-		else if (n <= 1E+06f)
+		else if (n <= 1000000f)
 		{
 			while (p > 0f)
 			{
 				if (p < 6f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 6f);
+					result *= UnityEngine.Mathf.Pow(n, 6f);
 				}
 				p -= 6f;
 			}
 		}
-		else if (n <= 1E+09f)
+		else if (n <= 1000000000f)
 		{
 			while (p > 0f)
 			{
 				if (p < 4f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 4f);
+					result *= UnityEngine.Mathf.Pow(n, 4f);
 				}
 				p -= 4f;
 			}
@@ -330,11 +330,11 @@ public struct BigValue : IEquatable<BigValue>
 			{
 				if (p < 2f)
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, p);
+					result *= UnityEngine.Mathf.Pow(n, p);
 				}
 				else
 				{
-					result *= (BigValue)UnityEngine.Mathf.Pow(n, 2f);
+					result *= UnityEngine.Mathf.Pow(n, 2f);
 				}
 				p -= 2f;
 			}
@@ -345,61 +345,61 @@ public struct BigValue : IEquatable<BigValue>
 	public string ToIntString()
 	{
 		string text = m_innerValue.ToString();
-		bool flag = false;
+		bool isNegative = false;
 		if (text[0] == '-')
 		{
-			flag = true;
+			isNegative = true;
 			text = text.Substring(1, text.Length - 1);
 		}
-		int num = text.IndexOf('.');
-		if (num > 0)
+		int dotIndex = text.IndexOf('.');
+		if (dotIndex > 0)
 		{
-			text = text.Substring(0, num);
+			text = text.Substring(0, dotIndex);
 		}
-		else if (num == 0)
+		else if (dotIndex == 0)
 		{
 			return "0";
 		}
 		// Power of 1000 from the integer digit count. Up to three digits print unchanged.
-		int num2 = (text.Length - 1) / 3;
-		if (num2 == 0)
+		int power = (text.Length - 1) / 3;
+		if (power == 0)
 		{
 			return text;
 		}
 		// Keeps the leading group of one to three digits plus two more, then divides by 100 to
 		// give two decimals. Later digits are cut, not rounded, e.g. 1234567 keeps "123" and
 		// prints "1.23M", and 12345 prints "12.34K".
-		string s = text.Substring(0, (text.Length + 2) % 3 + 3);
-		string text2;
-		switch (num2)
+		string digits = text.Substring(0, (text.Length + 2) % 3 + 3);
+		string suffix;
+		switch (power)
 		{
 		case 1:
-			text2 = "K";
+			suffix = "K";
 			break;
 		case 2:
-			text2 = "M";
+			suffix = "M";
 			break;
 		case 3:
-			text2 = "B";
+			suffix = "B";
 			break;
 		case 4:
-			text2 = "T";
+			suffix = "T";
 			break;
 		default:
 		{
 			// Two-letter suffixes use (power - 5) / 26 and (power - 5) % 26, so power 5 gives "aa"
 			// and 31 gives "ba". Powers above 680 index past s_allTail.
-			int num3 = (num2 - 5) / 26;
-			int num4 = (num2 - 5) % 26;
-			text2 = s_allTail[num3] + s_allTail[num4];
+			int first = (power - 5) / 26;
+			int second = (power - 5) % 26;
+			suffix = s_allTail[first] + s_allTail[second];
 			break;
 		}
 		}
-		string text3 = $"{float.Parse(s) / 100f:F2}" + text2;
-		if (flag)
+		string result = $"{float.Parse(digits) / 100f:F2}" + suffix;
+		if (isNegative)
 		{
-			text3 = '-' + text3;
+			result = '-' + result;
 		}
-		return text3;
+		return result;
 	}
 }
