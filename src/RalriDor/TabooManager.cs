@@ -36,10 +36,10 @@ namespace RalriDor
                 if (selfIndex + 1 < name.Length)
                 {
                     TabooManager.Tree treeChild;
-                    if (!this.children.TryGetValue((int)name[selfIndex + 1], out treeChild))
+                    if (!this.children.TryGetValue(name[selfIndex + 1], out treeChild))
                     {
                         treeChild = new TabooManager.Tree(this, name[selfIndex + 1]);
-                        this.children[(int)name[selfIndex + 1]] = treeChild;
+                        this.children[name[selfIndex + 1]] = treeChild;
                     }
                     treeChild.AddChildTree(selfIndex + 1, name);
                 }
@@ -75,7 +75,7 @@ namespace RalriDor
             {
                 // TryGetValue sets child to null on a miss, so the null test doubles as the found
                 // flag.
-                this.children.TryGetValue((int)name[index], out child);
+                this.children.TryGetValue(name[index], out child);
                 return !(child == null);
             }
 
@@ -103,12 +103,11 @@ namespace RalriDor
             base.Init();
             Dictionary<uint, ResTabooWordItem> allItem = HydraStatic.ConfigFinder<ResTabooWordItem>.GetAll();
             Dictionary<uint, ResTabooWordItem>.Enumerator enumerator = allItem.GetEnumerator();
-            TabooManager.Tree value = null;
-            List<string> list = new List<string>();
+            TabooManager.Tree root = null;
+            List<string> words = new List<string>();
             while (enumerator.MoveNext())
             {
-                string key = this.ToDBC(enumerator.Current.Value.name);
-                list.Add(key);
+                words.Add(this.ToDBC(enumerator.Current.Value.name));
             }
             Comparison<string> comparer = delegate (string key1, string key2)
             {
@@ -116,29 +115,28 @@ namespace RalriDor
             };
             // Sorts in descending order so equal strings sit next to each other for the backward
             // dedupe pass below.
-            list.Sort(comparer);
+            words.Sort(comparer);
             // Walks backwards so that RemoveAt never shifts an index that has not been visited
             // yet.
-            for (int i = list.Count - 1; i > 0; i--)
+            for (int i = words.Count - 1; i > 0; i--)
             {
-                string a = list[i];
-                if (a.ToString() == list[i - 1].ToString())
+                if (words[i] == words[i - 1])
                 {
-                    list.RemoveAt(i);
+                    words.RemoveAt(i);
                 }
             }
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < words.Count; j++)
             {
-                if (list[j].Length > 0)
+                if (words[j].Length > 0)
                 {
-                    if (!this.m_allDic.TryGetValue((int)list[j][0], out value))
+                    if (!this.m_allDic.TryGetValue(words[j][0], out root))
                     {
-                        value = new TabooManager.Tree(null, list[j][0]);
-                        this.m_allDic[(int)list[j][0]] = value;
+                        root = new TabooManager.Tree(null, words[j][0]);
+                        this.m_allDic[words[j][0]] = root;
                     }
                     // Insertion starts at index 0 because the root node already stands for the
                     // first character.
-                    value.AddChildTree(0, list[j]);
+                    root.AddChildTree(0, words[j]);
                 }
             }
         }
@@ -149,17 +147,17 @@ namespace RalriDor
         /// </summary>
         private TabooManager.Tree GetTreeChild(TabooManager.Tree tree, char cha)
         {
-            TabooManager.Tree value;
+            TabooManager.Tree child;
             for (int i = 0; i < tree.children.Count; i++)
             {
-                if (tree.children.TryGetValue((int)cha, out value))
+                if (tree.children.TryGetValue(cha, out child))
                 {
-                    return value;
+                    return child;
                 }
             }
-            TabooManager.Tree tree2 = new TabooManager.Tree(tree, cha);
-            tree.children.Add((int)cha, tree2);
-            return tree2;
+            TabooManager.Tree newChild = new TabooManager.Tree(tree, cha);
+            tree.children.Add(cha, newChild);
+            return newChild;
         }
 
         /// <summary>
@@ -177,7 +175,7 @@ namespace RalriDor
             TabooManager.Tree treeChild = null;
             for (int i = 0; i < name.Length; i++)
             {
-                if (this.m_allDic.TryGetValue((int)name[i], out treeChild) && treeChild.CheckName(i, name))
+                if (this.m_allDic.TryGetValue(name[i], out treeChild) && treeChild.CheckName(i, name))
                 {
                     result = true;
                     break;
@@ -212,7 +210,7 @@ namespace RalriDor
 
         private bool MatchChildTreeChar(TabooManager.Tree tree, int index, string name, out TabooManager.Tree child)
         {
-            tree.children.TryGetValue((int)name[index], out child);
+            tree.children.TryGetValue(name[index], out child);
             return !(child == null);
         }
 
@@ -222,19 +220,19 @@ namespace RalriDor
         /// </summary>
         private string ToDBC(string input)
         {
-            char[] array = input.ToCharArray();
-            for (int i = 0; i < array.Length; i++)
+            char[] chars = input.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
             {
-                if (array[i] == '\u3000')
+                if (chars[i] == '\u3000')
                 {
-                    array[i] = ' ';
+                    chars[i] = ' ';
                 }
-                else if (array[i] > '\uFF00' && array[i] < '\uFF5F')
+                else if (chars[i] > '\uFF00' && chars[i] < '\uFF5F')
                 {
-                    array[i] = (char)(array[i] - 65248);
+                    chars[i] = (char)(chars[i] - 65248);
                 }
             }
-            return new string(array).ToLower();
+            return new string(chars).ToLower();
         }
 
         /// <summary>
@@ -247,29 +245,29 @@ namespace RalriDor
             name = this.ToDBC(name);
             while (i < name.Length)
             {
-                Dictionary<int, TabooManager.Tree> dictionary = this.get_initial_tree();
-                bool flag = false;
-                int num = i;
-                string text = name.Substring(i);
-                for (int j = 0; j < text.Length; j++)
+                Dictionary<int, TabooManager.Tree> nodes = this.get_initial_tree();
+                bool started = false;
+                int start = i;
+                string rest = name.Substring(i);
+                for (int j = 0; j < rest.Length; j++)
                 {
-                    char c = text[j];
-                    TabooManager.Tree value = null;
-                    if (dictionary.TryGetValue((int)c, out value))
+                    char c = rest[j];
+                    TabooManager.Tree node = null;
+                    if (nodes.TryGetValue(c, out node))
                     {
-                        flag = true;
-                        dictionary = value.GetChildTree();
-                        if (value.bTaboo)
+                        started = true;
+                        nodes = node.GetChildTree();
+                        if (node.bTaboo)
                         {
                             return true;
                         }
                     }
-                    else if (!flag)
+                    else if (!started)
                     {
                         // No prefix has started yet, so the next outer pass can begin after this
                         // character instead of rescanning it.
-                        dictionary = this.get_initial_tree();
-                        i = num + j + 1;
+                        nodes = this.get_initial_tree();
+                        i = start + j + 1;
                     }
                     else
                     {
@@ -277,7 +275,7 @@ namespace RalriDor
                     }
                 }
                 // A prefix was started but never completed, so retry from the next start position.
-                if (flag)
+                if (started)
                 {
                     i++;
                 }
@@ -294,51 +292,50 @@ namespace RalriDor
         {
             if (content.Contains("\n"))
             {
-                int index = content.Length;
-                index = content.IndexOf('\n');
+                int index = content.IndexOf('\n');
                 content = content.Remove(index);
             }
-            List<int> list = new List<int>();
-            string text = this.ToDBC(content);
+            List<int> masked = new List<int>();
+            string folded = this.ToDBC(content);
             int i = 0;
-            while (i < text.Length)
+            while (i < folded.Length)
             {
-                Dictionary<int, TabooManager.Tree> dictionary = this.get_initial_tree();
-                bool flag = false;
-                int num = i;
-                string text2 = text.Substring(i);
-                List<int> list2 = new List<int>();
-                List<int> list3 = new List<int>();
-                for (int j = 0; j < text2.Length; j++)
+                Dictionary<int, TabooManager.Tree> nodes = this.get_initial_tree();
+                bool started = false;
+                int start = i;
+                string rest = folded.Substring(i);
+                List<int> longestMatch = new List<int>();
+                List<int> matched = new List<int>();
+                for (int j = 0; j < rest.Length; j++)
                 {
-                    char c = text2[j];
+                    char c = rest[j];
                     // Spaces after the first character are skipped, so a word broken up by spaces
                     // such as "b a d" still matches.
                     if (c == ' ' && j != 0)
                     {
                         continue;
                     }
-                    TabooManager.Tree value = null;
-                    if (dictionary.TryGetValue((int)c, out value))
+                    TabooManager.Tree node = null;
+                    if (nodes.TryGetValue(c, out node))
                     {
-                        flag = true;
-                        dictionary = value.GetChildTree();
-                        list3.Add(num + j);
-                        if (value.bTaboo)
+                        started = true;
+                        nodes = node.GetChildTree();
+                        matched.Add(start + j);
+                        if (node.bTaboo)
                         {
                             // Keeps the longest completed match so far, so a longer word that
                             // extends a shorter one wins.
-                            list2 = new List<int>(list3);
+                            longestMatch = new List<int>(matched);
                         }
-                        if (dictionary.Count == 0)
+                        if (nodes.Count == 0)
                         {
                             break;
                         }
                     }
-                    else if (!flag)
+                    else if (!started)
                     {
-                        dictionary = this.get_initial_tree();
-                        i = num + j + 1;
+                        nodes = this.get_initial_tree();
+                        i = start + j + 1;
                     }
                     else
                     {
@@ -346,24 +343,24 @@ namespace RalriDor
                         break;
                     }
                 }
-                if (flag)
+                if (started)
                 {
-                    if (list2.Count > 0)
+                    if (longestMatch.Count > 0)
                     {
                         // Resumes just after the masked span so that matches never overlap.
-                        i = list2[list2.Count - 1] + 1;
+                        i = longestMatch[longestMatch.Count - 1] + 1;
                     }
                     else
                     {
                         i++;
                     }
                 }
-                if (list2.Count > 0)
+                if (longestMatch.Count > 0)
                 {
                     // The whole span of the match, spaces skipped inside it included.
-                    for (int k = list2[0]; k <= list2[list2.Count - 1]; k++)
+                    for (int k = longestMatch[0]; k <= longestMatch[longestMatch.Count - 1]; k++)
                     {
-                        list.Add(k);
+                        masked.Add(k);
                     }
                 }
             }
@@ -371,23 +368,23 @@ namespace RalriDor
             {
                 return key1.CompareTo(key2);
             };
-            list.Sort(comparer);
-            for (int k = list.Count - 1; k > 0; k--)
+            masked.Sort(comparer);
+            for (int k = masked.Count - 1; k > 0; k--)
             {
-                if (list[k] == list[k - 1])
+                if (masked[k] == masked[k - 1])
                 {
-                    list.RemoveAt(k);
+                    masked.RemoveAt(k);
                 }
             }
-            if (list.Count > 0)
+            if (masked.Count > 0)
             {
-                char[] array = content.ToCharArray();
-                // Fills each flagged index, so clean text between two separate matches stays.
-                for (int l = 0; l < list.Count; l++)
+                char[] chars = content.ToCharArray();
+                // Fills each flagged index, so clean folded between two separate matches stays.
+                for (int l = 0; l < masked.Count; l++)
                 {
-                    array[list[l]] = '*';
+                    chars[masked[l]] = '*';
                 }
-                content = new string(array);
+                content = new string(chars);
             }
             return content;
         }
