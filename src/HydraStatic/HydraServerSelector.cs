@@ -135,8 +135,8 @@ namespace HydraStatic
                 }
                 else if (state == AutoUpdateState.auFinished)
                 {
-                    float test = Time.realtimeSinceStartup - m_StartTimer;
-                    updateText.text = string.Format(CommonMethodStatic.GetStr(1003), ((int)test).ToString());
+                    float elapsed = Time.realtimeSinceStartup - m_StartTimer;
+                    updateText.text = string.Format(CommonMethodStatic.GetStr(1003), ((int)elapsed).ToString());
                     ResourceMgr.Instance.AutoUpdateClear();
 
                 }
@@ -306,23 +306,23 @@ namespace HydraStatic
                 {
                     // The request finished without any problem.
                     case HTTPRequestStates.Finished:
-                        string responStr = response.DataAsText;
+                        string responseText = response.DataAsText;
                         // An error status or an empty body is retried like a failed request.
-                        if (!response.IsSuccess || string.IsNullOrEmpty(responStr))
+                        if (!response.IsSuccess || string.IsNullOrEmpty(responseText))
                         {
                             goto case HTTPRequestStates.Error;
                         }
                         // Strips a leading byte-order mark, which LitJson would otherwise reject
                         // as invalid JSON.
-                        if (responStr[0] == 0xFEFF || responStr[0] == 0xFFFE)
+                        if (responseText[0] == 0xFEFF || responseText[0] == 0xFFFE)
                         {
-                            responStr = responStr.Substring(1);
+                            responseText = responseText.Substring(1);
                         }
 
                         JsonData serverInfo;
                         try
                         {
-                            serverInfo = JsonMapper.ToObject(responStr);
+                            serverInfo = JsonMapper.ToObject(responseText);
                         }
                         catch (JsonException)
                         {
