@@ -141,7 +141,7 @@ namespace RalriDor
             {
                 return new OnRequestFinishedDelegate((HTTPRequest originalRequest, HTTPResponse response) =>
                 {
-                    ((Action<HTTPRequest, HTTPResponse>)act)((HTTPRequest)originalRequest, (HTTPResponse)response);
+                    ((Action<HTTPRequest, HTTPResponse>)act)(originalRequest, response);
                 });
             });
 
