@@ -103,14 +103,14 @@ namespace HydraStatic
 		{
 			for (int i = 0; i < jData.Count; ++i)
 			{
-				TValue obj = new TValue();
+				TValue row = new TValue();
 				object[] para = new object[configHeader.Count];
 				for (int j = 0; j < configHeader.Count; ++j)
 				{
 					para[j] = jData[i][configHeader[j]];
 				}
-				obj.Init(para);
-				dic.Add(obj.key, obj);
+				row.Init(para);
+				dic.Add(row.key, row);
 			}
 		}
 
@@ -123,9 +123,9 @@ namespace HydraStatic
             var itor = dic.Values.GetEnumerator();
             while(itor.MoveNext())
             {
-                var temp = itor.Current;
-                if (temp.objectName == objName && temp.name == name)
-                    return temp;
+                var row = itor.Current;
+                if (row.objectName == objName && row.name == name)
+                    return row;
             }
             return null;
         }
@@ -138,9 +138,9 @@ namespace HydraStatic
             var itor = dic.Values.GetEnumerator();
             while (itor.MoveNext())
             {
-                var temp = itor.Current;
-                if (temp.objectName == name || temp.name == name)
-                    return temp;
+                var row = itor.Current;
+                if (row.objectName == name || row.name == name)
+                    return row;
             }
             return null;
         }
@@ -185,14 +185,14 @@ namespace HydraStatic
         {
             for (int i = 0; i < jData.Count; ++i)
             {
-                TValue obj = new TValue();
+                TValue row = new TValue();
                 object[] para = new object[configHeader.Count];
                 for (int j = 0; j < configHeader.Count; ++j)
                 {
                     para[j] = jData[i][configHeader[j]];
                 }
-                obj.Init(para);
-                dic.Add(obj.key, obj);
+                row.Init(para);
+                dic.Add(row.key, row);
             }
         }
 
@@ -201,9 +201,9 @@ namespace HydraStatic
             var itor = dic.Values.GetEnumerator();
             while (itor.MoveNext())
             {
-                var temp = itor.Current;
-                if (temp.objectName == objName && temp.name == name)
-                    return temp;
+                var row = itor.Current;
+                if (row.objectName == objName && row.name == name)
+                    return row;
             }
             return null;
         }
@@ -213,9 +213,9 @@ namespace HydraStatic
             var itor = dic.Values.GetEnumerator();
             while (itor.MoveNext())
             {
-                var temp = itor.Current;
-                if (temp.objectName == name || temp.name == name)
-                    return temp;
+                var row = itor.Current;
+                if (row.objectName == name || row.name == name)
+                    return row;
             }
             return null;
         }
@@ -299,9 +299,9 @@ namespace HydraStatic
             JsonData jData = JsonMapper.ToObject(HydraResourceMgr.Instance.LoadString(path));
             // An unregistered pathName throws KeyNotFoundException. Reloading a table replaces its
             // slot with a new object.
-            ConfigBase obj = TableHeader[pathName].m_createDelegate();
-            obj.Init(jData, TableHeader[pathName].m_strList);
-            m_allConfig[obj.GetID()] = obj;
+            ConfigBase table = TableHeader[pathName].m_createDelegate();
+            table.Init(jData, TableHeader[pathName].m_strList);
+            m_allConfig[table.GetID()] = table;
             jData.Clear();
         }
 
