@@ -55,8 +55,7 @@ namespace HydraStatic
         {
             // baseItem must not be null. A missing T1 row makes GetValue throw.
             cfg1 = baseItem;
-            Type t1 = typeof(T1);
-            var f1 = t1.GetField(keyName2);
+            var f1 = typeof(T1).GetField(keyName2);
             int key = Convert.ToInt32(f1.GetValue(cfg1));
             // A negative value wraps on the uint cast, so -1 becomes 4294967295. cfg2 is null when
             // no row has that key.
@@ -72,8 +71,7 @@ namespace HydraStatic
         /// </summary>
         public Config(T1 baseItem, string keyName2, string keyName3) : base(baseItem, keyName2)
         {
-            Type t1 = typeof(T1);
-            var f1 = t1.GetField(keyName3);
+            var f1 = typeof(T1).GetField(keyName3);
             int key = Convert.ToInt32(f1.GetValue(cfg1));
             cfg3 = ConfigFinder<T3>.Find((uint)key);
         }
@@ -83,8 +81,7 @@ namespace HydraStatic
         public T4 cfg4;
         public Config(T1 baseItem, string keyName2, string keyName3, string keyName4) : base(baseItem, keyName2, keyName3)
         {
-            Type t1 = typeof(T1);
-            var f1 = t1.GetField(keyName4);
+            var f1 = typeof(T1).GetField(keyName4);
             int key = Convert.ToInt32(f1.GetValue(cfg1));
             cfg4 = ConfigFinder<T4>.Find((uint)key);
         }
