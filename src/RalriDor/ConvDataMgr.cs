@@ -72,8 +72,8 @@ namespace RalriDor
         {
             m_allConvData = new Dictionary<int, ConvData>();
 
-            int intervalNum = s_para1.Length;
-            for (int i = 0; i < intervalNum; i++)
+            int levelCount = s_para1.Length;
+            for (int i = 0; i < levelCount; i++)
             {
                 m_allConvData.Add(i + 1, new ConvData(s_para1[i], s_para2[i]));
             }
@@ -83,10 +83,10 @@ namespace RalriDor
         /// Returns null for a level outside 1..GetCount(), including 0 and negative values, so
         /// callers must check the result.
         /// </summary>
-        public static ConvData Find(int k)
+        public static ConvData Find(int level)
         {
             ConvData data;
-            m_allConvData.TryGetValue(k, out data);
+            m_allConvData.TryGetValue(level, out data);
             return data;
         }
 
