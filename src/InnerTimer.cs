@@ -35,19 +35,19 @@ public class InnerTimer
     /// interval 0 fires on the next Update. Truncation to whole ms loses the fraction: 16.7 ms
     /// counts as 16.
     /// </summary>
-    public void Update(float deletaTime)
+    public void Update(float deltaTime)
     {
         m_timerTaskHeap.Update(m_curTime);
         m_frameTaskHeap.Update(m_curFrame);
 
-        m_curTime += (int)(deletaTime * 1000);
+        m_curTime += (int)(deltaTime * 1000);
         ++m_curFrame;
     }
 
 
 
     /// <summary>
-    /// obj must not be null: it is the dictionary key used by RemoveTimersByClass.
+    /// obj must not be null: it is the dictionary key used by RemoveTimersByObject.
     /// </summary>
     public int AddTimer(int time, int loop, Action<int> onTimeUpHandler, object obj)
     {
@@ -92,7 +92,7 @@ public class InnerTimer
         }
     }
 
-    public void RemoveTimersByClass(object obj, bool bInvoke = false)
+    public void RemoveTimersByObject(object obj, bool bInvoke = false)
     {
         List<int> sequencelist = null;
         if (m_timerSeqDic.TryGetValue(obj, out sequencelist))

@@ -35,7 +35,7 @@ public static class InnerTimerHelper
     /// </summary>
     public static void RemoveTimerByObject(this ITimerManager @this, object obj, bool bInvoke = false)
     {
-        @this.GetInnerTimer().RemoveTimersByClass(obj, bInvoke);
+        @this.GetInnerTimer().RemoveTimersByObject(obj, bInvoke);
     }
     public static void RemoveAllTimer(this ITimerManager @this)
     {
