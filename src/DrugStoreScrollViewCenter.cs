@@ -33,7 +33,7 @@ public class DrugStoreScrollViewCenter : MonoBehaviour, IEndDragHandler, IDragHa
     private List<float> m_childrenPos = new List<float>();
 
     public float m_fOutRangeValue = 0.3f;
-    public float m_fGridLayoutInternal = 900f;
+    public float m_fGridLayoutInterval = 900f;
     public event Action<GameObject> onCenter;
     /// <summary>
     /// Must run before Update or the drag handlers, which read the fields set here; on a missing
@@ -127,8 +127,8 @@ public class DrugStoreScrollViewCenter : MonoBehaviour, IEndDragHandler, IDragHa
                 var per = interval / m_fScaleInterval;
                 per = per > 1 ? 1 : per;
                 var scale = Mathf.Lerp(m_fMaxScale, m_fMinScale, per);
-                var _Root = m_container.GetChild(i).gameObject;
-                _Root.transform.localScale = Vector3.one * scale;
+                var child = m_container.GetChild(i).gameObject;
+                child.transform.localScale = Vector3.one * scale;
             }
 
         }
@@ -152,7 +152,7 @@ public class DrugStoreScrollViewCenter : MonoBehaviour, IEndDragHandler, IDragHa
     }
 
     /// <summary>
-    /// A drag shorter than m_fGridLayoutInternal * m_fOutRangeValue (900 * 0.3 = 270 by default)
+    /// A drag shorter than m_fGridLayoutInterval * m_fOutRangeValue (900 * 0.3 = 270 by default)
     /// snaps back to the previous card; a longer one aims half an interval further in the drag
     /// direction, then picks the nearest active card.
     /// </summary>
@@ -164,19 +164,19 @@ public class DrugStoreScrollViewCenter : MonoBehaviour, IEndDragHandler, IDragHa
 
         var posX = 0f;
         int index = 0;
-        var closetPosX = 0f;
+        var closestPosX = 0f;
         var interval = float.PositiveInfinity;
-        if (Mathf.Abs(currentPosX - lastPosX) < m_fGridLayoutInternal * m_fOutRangeValue)
+        if (Mathf.Abs(currentPosX - lastPosX) < m_fGridLayoutInterval * m_fOutRangeValue)
         {
             posX = lastPosX;
         }
         else if (currentPosX > lastPosX)
         {
-            posX = currentPosX + m_fGridLayoutInternal * 0.5f;
+            posX = currentPosX + m_fGridLayoutInterval * 0.5f;
         }
         else
         {
-            posX = currentPosX - m_fGridLayoutInternal * 0.5f;
+            posX = currentPosX - m_fGridLayoutInterval * 0.5f;
         }
 
         for (int i = 0; i < m_childrenPos.Count; i++)
@@ -186,18 +186,18 @@ public class DrugStoreScrollViewCenter : MonoBehaviour, IEndDragHandler, IDragHa
                 continue;
             }
             var curPosX = m_childrenPos[i];
-            var curIntervel = Mathf.Abs(curPosX - posX);
-            if (curIntervel < interval)
+            var curInterval = Mathf.Abs(curPosX - posX);
+            if (curInterval < interval)
             {
-                interval = curIntervel;
-                closetPosX = curPosX;
+                interval = curInterval;
+                closestPosX = curPosX;
                 index = i;
             }
         }
         // With no active children the index stays 0, so child 0 is reported and 0 is returned.
         var card = m_container.GetChild(index).gameObject;
         onCenter?.Invoke(card);
-        return closetPosX;
+        return closestPosX;
     }
 
     /// <summary>
@@ -205,8 +205,7 @@ public class DrugStoreScrollViewCenter : MonoBehaviour, IEndDragHandler, IDragHa
     /// </summary>
     public void SetPos(int posIndex)
     {
-        var posX = m_childrenPos[posIndex - 1];
-        m_targetPos = posX;
+        m_targetPos = m_childrenPos[posIndex - 1];
         var pos = m_container.localPosition;
         pos.x = m_targetPos;
         m_container.localPosition = pos;
