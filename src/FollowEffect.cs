@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class FollowEffect : MonoBehaviour {
     [Header("初速度")]
-    public float m_inititalSpeed = 8;
+    public float m_initialSpeed = 8;
 
     [Header("速度加成")]
     public float m_speedMul = 3;
@@ -95,13 +95,13 @@ public class FollowEffect : MonoBehaviour {
             // cos和sin在这里的作用相当于单位圆中求圆上的X,Y锚点
             u.x = Mathf.Cos(angle);
             u.y = Mathf.Sin(angle);
-            m_velocity = u * (m_inititalSpeed * UnityEngine.Random.Range(m_initialSpeedBound.x, m_initialSpeedBound.y));
+            m_velocity = u * (m_initialSpeed * UnityEngine.Random.Range(m_initialSpeedBound.x, m_initialSpeedBound.y));
         }
         else
         {
             Vector3 moveDir = end - transform.position; // 方向向量
             moveDir.Normalize(); // 单位化，使得长度为1
-            m_velocity = moveDir * m_inititalSpeed;
+            m_velocity = moveDir * m_initialSpeed;
         }
         m_time = 0;
 
