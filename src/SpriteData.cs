@@ -7,7 +7,7 @@ public class SpriteData : MonoBehaviour
 {
     public Sprite[] sprites;
 
-    private int indexS;
+    private int spriteIndex;
 
     private Dictionary<string, int> Index = new Dictionary<string, int>();
 
@@ -33,9 +33,9 @@ public class SpriteData : MonoBehaviour
             }
         }
 
-        if (Index.TryGetValue(spName, out indexS))
+        if (Index.TryGetValue(spName, out spriteIndex))
         {
-            return sprites[indexS];
+            return sprites[spriteIndex];
         }
 
         return null;

@@ -3,18 +3,18 @@ using UnityEngine;
 
 public static class SpriteManager
 {
-    private static Dictionary<string, SpriteData> spriteDates = new Dictionary<string, SpriteData>();
+    private static Dictionary<string, SpriteData> spriteDatas = new Dictionary<string, SpriteData>();
 
     /// <summary>
     /// Each atlas prefab is loaded once and cached by name; the prefab must carry a SpriteData.
     /// </summary>
     public static Sprite LoadSprite(string atlName, string spriteName)
     {
-        if (!spriteDates.ContainsKey(atlName))
+        if (!spriteDatas.ContainsKey(atlName))
         {
             var res = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>(atlName + ".prefab", ResourceCacheType.rctRefAdd);
-            spriteDates.Add(atlName, res.GetComponent<SpriteData>());
+            spriteDatas.Add(atlName, res.GetComponent<SpriteData>());
         }
-        return spriteDates[atlName].GetSprite(spriteName);
+        return spriteDatas[atlName].GetSprite(spriteName);
     }
 }
