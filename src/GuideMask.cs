@@ -98,16 +98,16 @@ public class GuideMask : Graphic, ICanvasRaycastFilter
     {
         vh.Clear();
 
-        Vector2 canvasSize = (rectTransform.rect.size / 2.0f);
+        Vector2 hCanvasSize = (rectTransform.rect.size / 2.0f);
         Color32 color32 = color;
 
         // Without a focus target or camera it draws a plain full quad.
         if (m_focusTarget == null || m_uiCamera == null)
         {
-            vh.AddVert(new Vector3(-canvasSize.x, -canvasSize.y), color32, new Vector2(0f, 0f));
-            vh.AddVert(new Vector3(canvasSize.x, canvasSize.y), color32, new Vector2(1f, 1f));
-            vh.AddVert(new Vector3(canvasSize.x, -canvasSize.y), color32, new Vector2(1f, 0f));
-            vh.AddVert(new Vector3(-canvasSize.x, canvasSize.y), color32, new Vector2(0f, 1f));
+            vh.AddVert(new Vector3(-hCanvasSize.x, -hCanvasSize.y), color32, new Vector2(0f, 0f));
+            vh.AddVert(new Vector3(hCanvasSize.x, hCanvasSize.y), color32, new Vector2(1f, 1f));
+            vh.AddVert(new Vector3(hCanvasSize.x, -hCanvasSize.y), color32, new Vector2(1f, 0f));
+            vh.AddVert(new Vector3(-hCanvasSize.x, hCanvasSize.y), color32, new Vector2(0f, 1f));
 
             vh.AddTriangle(0, 1, 2);
             vh.AddTriangle(0, 3, 1);
@@ -119,18 +119,18 @@ public class GuideMask : Graphic, ICanvasRaycastFilter
 
         // The focus centre goes to screen space and then into this rect's local space, offset by
         // the target rect's centre for a non-centred pivot.
-        Vector2 ppp = m_uiCamera.WorldToScreenPoint(m_focusTarget.position);
+        Vector2 screenPos = m_uiCamera.WorldToScreenPoint(m_focusTarget.position);
         Vector2 anchoredPos;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, ppp, m_uiCamera, out anchoredPos);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, screenPos, m_uiCamera, out anchoredPos);
         anchoredPos += focusRect.center;
 
         // Vertex pairs run top to bottom: mask top, hole top at full width and hole width, hole
         // bottom at hole width and full width, then mask bottom; four bands leave the hole empty.
-        vh.AddVert(new Vector3(-canvasSize.x, canvasSize.y), color32, new Vector2(0f, 1f));
-        vh.AddVert(new Vector3(canvasSize.x, canvasSize.y), color32, new Vector2(1f, 1f));
+        vh.AddVert(new Vector3(-hCanvasSize.x, hCanvasSize.y), color32, new Vector2(0f, 1f));
+        vh.AddVert(new Vector3(hCanvasSize.x, hCanvasSize.y), color32, new Vector2(1f, 1f));
 
-        vh.AddVert(new Vector3(-canvasSize.x, anchoredPos.y + hSize.y), color32, new Vector2(0f, 1f));
-        vh.AddVert(new Vector3(canvasSize.x, anchoredPos.y + hSize.y), color32, new Vector2(1.0f, 1.0f));
+        vh.AddVert(new Vector3(-hCanvasSize.x, anchoredPos.y + hSize.y), color32, new Vector2(0f, 1f));
+        vh.AddVert(new Vector3(hCanvasSize.x, anchoredPos.y + hSize.y), color32, new Vector2(1.0f, 1.0f));
 
         vh.AddVert(new Vector3(anchoredPos.x - hSize.x, anchoredPos.y + hSize.y), color32, new Vector2(0f, 1f));
         vh.AddVert(new Vector3(anchoredPos.x + hSize.x, anchoredPos.y + hSize.y), color32, new Vector2(1.0f, 1.0f));
@@ -138,11 +138,11 @@ public class GuideMask : Graphic, ICanvasRaycastFilter
         vh.AddVert(new Vector3(anchoredPos.x - hSize.x, anchoredPos.y - hSize.y), color32, new Vector2(0f, 1f));
         vh.AddVert(new Vector3(anchoredPos.x + hSize.x, anchoredPos.y - hSize.y), color32, new Vector2(1.0f, 1.0f));
 
-        vh.AddVert(new Vector3(-canvasSize.x, anchoredPos.y - hSize.y), color32, new Vector2(0f, 1f));
-        vh.AddVert(new Vector3(canvasSize.x, anchoredPos.y - hSize.y), color32, new Vector2(1.0f, 1.0f));
+        vh.AddVert(new Vector3(-hCanvasSize.x, anchoredPos.y - hSize.y), color32, new Vector2(0f, 1f));
+        vh.AddVert(new Vector3(hCanvasSize.x, anchoredPos.y - hSize.y), color32, new Vector2(1.0f, 1.0f));
 
-        vh.AddVert(new Vector3(-canvasSize.x, -canvasSize.y), color32, new Vector2(0f, 1f));
-        vh.AddVert(new Vector3(canvasSize.x, -canvasSize.y), color32, new Vector2(1.0f, 1.0f));
+        vh.AddVert(new Vector3(-hCanvasSize.x, -hCanvasSize.y), color32, new Vector2(0f, 1f));
+        vh.AddVert(new Vector3(hCanvasSize.x, -hCanvasSize.y), color32, new Vector2(1.0f, 1.0f));
 
         vh.AddTriangle(0, 1, 2); //Up
         vh.AddTriangle(2, 1, 3);
