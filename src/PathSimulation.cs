@@ -38,9 +38,9 @@ public class PathSimulation
         // Curves are keyed by m_index, so two curves on one segment make Dictionary.Add throw.
         for (var i = 0; i < path.m_bezierDatas.Length; i++)
         {
-            var tmp = path.m_bezierDatas[i];
+            var bezierData = path.m_bezierDatas[i];
             // 拷贝的是引用, 防止浪费内存
-            m_pathBezierMap.Add(tmp.m_index, tmp);
+            m_pathBezierMap.Add(bezierData.m_index, bezierData);
         }
     }
 

@@ -42,7 +42,7 @@ public class TextPrinter : MonoBehaviour
     /// Characters per second; the total time is the length divided by this value.
     /// </summary>
     private float m_fPerCharSpeed = 6.0f;
-    private float m_fForcePrintTime = 0.8f;
+    private float m_fForcePrintTime = s_fForcePrintTime;
 
     private int m_iDelayTime = -1;
 
