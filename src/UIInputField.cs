@@ -17,10 +17,8 @@ public class UIInputField : InputField
 
     private void OnInputValue(string value)
     {
-        var originValue = text;
-        var newValue = Regex.Replace(originValue, @"\p{Cs}", "");
         // Setting text raises onValueChanged again; the second pass finds nothing to strip.
-        text = newValue;
+        text = Regex.Replace(text, @"\p{Cs}", "");
     }
 
     /// <summary>
