@@ -34,8 +34,7 @@ public static class SimpleInput
             }
             else
             {
-                var touch = Input.touchCount > 0;
-                if (touch)
+                if (Input.touchCount > 0)
                 {
                     // Only the first touch counts; further fingers are ignored.
                     var curTouch = Input.GetTouch(0);
@@ -78,8 +77,7 @@ public static class SimpleInput
             }
             else
             {
-                var touch = Input.touchCount > 0;
-                if (touch)
+                if (Input.touchCount > 0)
                 {
                     var curTouch = Input.GetTouch(0);
                     var touchPhase = curTouch.phase;
