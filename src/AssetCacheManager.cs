@@ -1,5 +1,5 @@
 /// <summary>
-/// 资源缓存：本片段自己不缓存资源，清理时没有要释放的
+/// 资源缓存：自己不缓存资源，清理时没有要释放的
 /// </summary>
 public class AssetCacheManager : SingletonStatic<AssetCacheManager>
 {

@@ -49,7 +49,7 @@ public class ResourceMgr : SingletonStatic<ResourceMgr>
     }
 
     /// <summary>
-    /// This fragment has no XML configs to read, so the load ends at once.
+    /// There are no XML configs to read, so the load ends at once.
     /// </summary>
     public void LoadConfigs(Action<bool> onEnd, Action<float> onProgress, bool async)
     {
