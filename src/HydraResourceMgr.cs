@@ -16,14 +16,14 @@ public class HydraResourceMgr : SingletonStatic<HydraResourceMgr>
             return m_objCacheDict[path];
         }
 
-        var obj = LoadResource<GameObject>(path);
+        var prefab = LoadResource<GameObject>(path);
 
-        if (obj != null)
+        if (prefab != null)
         {
-            m_objCacheDict[path] = obj;
+            m_objCacheDict[path] = prefab;
         }
 
-        return obj;
+        return prefab;
     }
 
 
