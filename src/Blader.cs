@@ -560,10 +560,10 @@ public class Blader : IController
                     debrisTf.position = swordTf.position + swordTf.rotation * m_swordData.m_swordOffset * swordTf.localScale.x;
                     debrisTf.rotation = swordTf.rotation;
 
-                    MeshFilter[] filters = new MeshFilter[3];
+                    MeshFilter[] filters = new MeshFilter[SwordData.PART_COUNT];
                     // This assumes the sword has exactly three parts, indexed 0 to 2, matching
                     // CutToRight and CutToLeft.
-                    for (int i = 0; i < 3; i++) {
+                    for (int i = 0; i < SwordData.PART_COUNT; i++) {
                         // 完全复制出一份刀Mesh部件
                         List<Vector3> vertex = new List<Vector3>();
                         List<int> indices = new List<int>();
@@ -1175,7 +1175,7 @@ public class Blader : IController
         int start = vertexId + (isFront ? 0 : -1);
         for (int j = start; j <= m_swordData.ValidBound.y; j++) {
             Node[] standSource = SwordPartData.IsTop(j) ? topArray : bottomArray;
-            for (int i = 0; i < 3; i++) {
+            for (int i = 0; i < SwordData.PART_COUNT; i++) {
                 Node node = m_swordData.GetNode(i, j);
                 node.real_changed.x = standSource[i].real_changed.x;
                 node.real_changed.z = standSource[i].real_changed.z;
@@ -1224,7 +1224,7 @@ public class Blader : IController
         int start = vertexId + (isFront ? 1 : 0);
         for (int j = start; j >= m_swordData.ValidBound.x; j--) {
             Node[] standSource = SwordPartData.IsTop(j) ? topArray : bottomArray;
-            for (int i = 0; i < 3; i++) {
+            for (int i = 0; i < SwordData.PART_COUNT; i++) {
                 Node node = m_swordData.GetNode(i, j);
                 node.real_changed.x = standSource[i].real_changed.x;
                 node.real_changed.z = standSource[i].real_changed.z;

@@ -438,7 +438,7 @@ public class Effect
             m_manager.SideMat.SetFloat(s_discardY, 0.0f);
             // Only the first three sword parts are hidden by CompletePhase2, so only those three
             // are shown again here.
-            for (int i = 0; i < 3; ++i)
+            for (int i = 0; i < SwordData.PART_COUNT; ++i)
             {
                 m_data.SwordPartArray[i].Root.gameObject.SetActive(true);
             }
@@ -540,7 +540,7 @@ public class Effect
     {
         var sequence = DOTween.Sequence();
         sequence.SetAutoKill(false);
-        for (int i = 0; i < 3; ++i)
+        for (int i = 0; i < SwordData.PART_COUNT; ++i)
         {
             m_data.SwordPartArray[i].Root.gameObject.SetActive(false);
         }
