@@ -439,9 +439,9 @@ public class GameManager : SingletonStatic<GameManager>
             exhibitRenderers[i].sharedMaterial = indicateMat;
         }
         var indicateColor = indicateMat.GetColor(Effect.s_mulColor);
-        // The alpha starts at GRINDER_DEFAULT_HEIGHT (0.7) and yoyos forever to 0.2 over 1.5 s.
+        // The alpha starts at 0.7 and yoyos forever to 0.2 over 1.5 s.
         // The tween runs on the shared material asset, not on an instance.
-        indicateColor.a = GRINDER_DEFAULT_HEIGHT;
+        indicateColor.a = 0.7f;
         var targetColor = indicateColor;
         targetColor.a = 0.2f;
         indicateMat.DOKill();
