@@ -329,10 +329,10 @@ public class GameManager : SingletonStatic<GameManager>
 
         //----阶段数据
 
-        var templete = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>(
+        var template = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>(
             $"resources/@step/{m_curStageData.step}.prefab", ResourceCacheType.rctRefAdd).transform;
         // 步骤数据
-        var stepData = templete.GetComponent<StepData>();
+        var stepData = template.GetComponent<StepData>();
 
         // 添加工具列表
         var stepList = stepData.m_stepList;
@@ -368,14 +368,14 @@ public class GameManager : SingletonStatic<GameManager>
                     throw new ArgumentOutOfRangeException();
             }
 
-            var obj = UnityEngine.Object.Instantiate(
+            var toolObj = UnityEngine.Object.Instantiate(
                 SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>(
                     $"resources/@grinder/{toolName}.prefab", ResourceCacheType.rctRefAdd));
-            var component = obj.GetComponent<IControlTool>();
-            component.Set(step.m_toolCurve, step.m_toolScale, step.m_toolMirror);
-            m_toolList.Add(new UToolData {m_obj = obj, m_tool = component});
-            obj.SetActive(false);
-            GarbageList.Add(obj);
+            var tool = toolObj.GetComponent<IControlTool>();
+            tool.Set(step.m_toolCurve, step.m_toolScale, step.m_toolMirror);
+            m_toolList.Add(new UToolData {m_obj = toolObj, m_tool = tool});
+            toolObj.SetActive(false);
+            GarbageList.Add(toolObj);
         }
 
         // Assigned only after every tool is built, so a throw in the loop leaves the previous
