@@ -72,8 +72,8 @@ public class Blader : IController
         
         ParticleSystem inkEffect = Object.Instantiate(SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>("resources/@effect/InkEffect.prefab",ResourceCacheType.rctRefAdd)).GetComponent<ParticleSystem>();
         var emitParams = new ParticleSystem.EmitParams();
-        var loadResource = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>("resources/@effect/BladeEffect.prefab",ResourceCacheType.rctRefAdd);
-        m_firePool = new SimpleComponentPool<ParticleSystem>(loadResource, 5, ps =>
+        var firePrefab = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>("resources/@effect/BladeEffect.prefab",ResourceCacheType.rctRefAdd);
+        m_firePool = new SimpleComponentPool<ParticleSystem>(firePrefab, 5, ps =>
         {
             ps.GetComponentInChildren<ParticleCollisionListener>().onCollision = evnt =>
             {
@@ -129,14 +129,14 @@ public class Blader : IController
             MakeBrick();
             List<Step> list = m_stepData.m_stepList;
             for (int i = 0; i < list.Count; i++) {
-                Step si = list[i];
-                if (si.m_phase != EGamePhase.Grinder) continue;
-                float[] values = si.m_values;
+                Step step = list[i];
+                if (step.m_phase != EGamePhase.Grinder) continue;
+                float[] values = step.m_values;
                 Vector2Int bound = m_swordData.ValidBound;
                 int index = 0;
                 // Rows come in pairs, top and bottom, so keys step by 2. For example, with bound.y
                 // = 20 on the front face the keys are 19, 17, 15, and so on.
-                int key = bound.y - (si.m_face.IsFront() ? 1 : 0);
+                int key = bound.y - (step.m_face.IsFront() ? 1 : 0);
                 while (index < values.Length) {
                     // Each grind step contributes one value per two vertex rows, walking down from
                     // the top of the valid bound; the front face starts one row lower. Overlapping
@@ -255,7 +255,7 @@ public class Blader : IController
         EGamePhase phase = m_curStep.m_phase;
         bool isFront = m_curStep.m_face.IsFront();
         // 研磨的部分
-        Vector3 pos = tool.Transform.position, size = tool.Size, halfSize = size / 2, extra = Vector3.zero;
+        Vector3 pos = tool.Transform.position, size = tool.Size, halfSize = size / 2;
         float vertexLength = m_swordData.VertexLength, left, right, top = pos.z + halfSize.z, line, bottom;
         switch (phase) {
             case EGamePhase.Grinder:
@@ -717,8 +717,7 @@ public class Blader : IController
         for (int i = 0; i < m_topNodeList.Count; i++) {
             Node node = m_topNodeList[i];
             ISwordPart part = array[node.swordIndex];
-            float z = line;
-            node.real_changed.z = z;
+            node.real_changed.z = line;
             // Edge vertices, body vertices, and the follow vertices touching the body are raised
             // to the brick thickness. The remaining follow vertices keep their height and form the
             // thin outer rim.
@@ -733,8 +732,7 @@ public class Blader : IController
         for (int i = 0; i < m_bottomNodeList.Count; i++) {
             Node node = m_bottomNodeList[i];
             ISwordPart part = array[node.swordIndex];
-            float z = bottom;
-            node.real_changed.z = z;
+            node.real_changed.z = bottom;
             if (node.isSharp ||
                 part.PartType == ESwordPartType.Body ||
                 part.PartType == ESwordPartType.Follow && (part.Direction == ESwordDirection.Front && SwordPartData.IsBottom(node.vertexId) ||
@@ -1096,22 +1094,22 @@ public class Blader : IController
         ISwordPart center = m_swordData.FindPart(ESwordDirection.Center);
         // 记录有效节点中融累计超出娄子值个数
         int count = 0;
-        int le = m_swordData.GetMaxIndex(m_curStep.m_face);
+        int vertexId = m_swordData.GetMaxIndex(m_curStep.m_face);
         float[] values = m_curStep.m_values;
         float totalProgress = 0;
         float max = 0;
-        for (int i = 0; i < values.Length; i++, le -= 2) {
+        for (int i = 0; i < values.Length; i++, vertexId -= 2) {
             float limit = values[i];
             if(limit < 0) continue;
             max += limit;
             // 大于changedlist的上限，说明是未进行研磨的节点
-            if (le > m_swordData.ValidBound_Changed.y) {
+            if (vertexId > m_swordData.ValidBound_Changed.y) {
                 count++;
                 totalProgress += limit;
                 continue;
             }
             // 获取到对应的节点
-            Node node = m_swordData.GetNode(center.Index, le);
+            Node node = m_swordData.GetNode(center.Index, vertexId);
             // 当前高度
             float d = node.real_depth;
             totalProgress += Mathf.Min(d, limit);
