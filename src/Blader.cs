@@ -12,7 +12,7 @@ public class Blader : IController
     private SwordData m_swordData;
 
     // 每次变化后触发
-    public System.Action<EGamePhase> onBlandEvent;
+    public System.Action<EGamePhase> onBladeEvent;
 
     /// <summary>
     /// 存放复制出来的碎片物体的容器
@@ -448,7 +448,7 @@ public class Blader : IController
             foreach (int id in m_refreshPartSet) {
                 array[id].Refresh();
             }
-            onBlandEvent?.Invoke(phase);
+            onBladeEvent?.Invoke(phase);
         }
 
         // 研磨特有音效

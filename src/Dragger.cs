@@ -25,10 +25,10 @@ public class Dragger : IController
     public void Init(GameManager manager, Camera camera)
     {
         m_camera = camera;
-        manager.GetController<Blader>().onBlandEvent += OnBlandEvent;
+        manager.GetController<Blader>().onBladeEvent += OnBladeEvent;
     }
 
-    private void OnBlandEvent(EGamePhase phase)
+    private void OnBladeEvent(EGamePhase phase)
     {
         if(phase == EGamePhase.Grinder)
         {
