@@ -435,7 +435,7 @@ public class Blader : IController
 
                 // Follow vertices share position with a body vertex, so they are moved together.
                 // Otherwise the seams between parts would open.
-                if (m_swordData.FollowCacheArray.TryGetValue(node, out List<Node> cacheList)) {
+                if (m_swordData.FollowDataMap.TryGetValue(node, out List<Node> cacheList)) {
                     for (int i = 0; i < cacheList.Count; i++) {
                         Node temp = cacheList[i];
                         array[temp.swordIndex].Vertexs[temp.vertexId] = temp.origin_changed = node.origin_changed;
@@ -743,7 +743,7 @@ public class Blader : IController
         }
 
         // This runs after all body nodes are placed, so followers copy their final positions.
-        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowCacheArray) {
+        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowDataMap) {
             Node node = kv.Key;
             List<Node> list = kv.Value;
             for (int i = 0; i < kv.Value.Count; i++) {
@@ -869,7 +869,7 @@ public class Blader : IController
         }
         
         m_changedNodeSet.Clear();
-        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowCacheArray) {
+        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowDataMap) {
             Node node = kv.Key;
             List<Node> list = kv.Value;
             for (int i = 0; i < kv.Value.Count; i++) {

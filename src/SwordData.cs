@@ -392,7 +392,7 @@ public class SwordData : ISword
 		this.ValidBound_Changed = this.ValidBound;
 	}
 
-	public Dictionary<Node, List<Node>> FollowCacheArray
+	public Dictionary<Node, List<Node>> FollowDataMap
 	{
 		get
 		{
