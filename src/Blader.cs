@@ -409,7 +409,7 @@ public class Blader : IController
             int offset = isFront ? 1 : -1;
             foreach (Node node in m_changedNodeSet) {
                 ISwordPart part = array[node.swordIndex];
-                part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin((node.real_changed));
+                part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin((node.real_changed));
 
                 // 计算深度
                 if (part.PartType == ESwordPartType.Body) {
@@ -438,7 +438,7 @@ public class Blader : IController
                 if (m_swordData.FollowDataMap.TryGetValue(node, out List<Node> cacheList)) {
                     for (int i = 0; i < cacheList.Count; i++) {
                         Node temp = cacheList[i];
-                        array[temp.swordIndex].Vertexs[temp.vertexId] = temp.origin_changed = node.origin_changed;
+                        array[temp.swordIndex].Vertices[temp.vertexId] = temp.origin_changed = node.origin_changed;
                         temp.real_changed = node.real_changed;
                         m_refreshPartSet.Add(temp.swordIndex);
                     }
@@ -727,7 +727,7 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
         for (int i = 0; i < m_bottomNodeList.Count; i++) {
             Node node = m_bottomNodeList[i];
@@ -739,7 +739,7 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         // This runs after all body nodes are placed, so followers copy their final positions.
@@ -748,7 +748,7 @@ public class Blader : IController
             List<Node> list = kv.Value;
             for (int i = 0; i < kv.Value.Count; i++) {
                 Node follow = list[i];
-                array[follow.swordIndex].Vertexs[follow.vertexId] = follow.origin_changed = node.origin_changed;
+                array[follow.swordIndex].Vertices[follow.vertexId] = follow.origin_changed = node.origin_changed;
                 follow.real_changed = node.real_changed;
             }
         }
@@ -786,7 +786,7 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         for (int i = 0; i < m_bottomNodeList.Count; i++) {
@@ -804,7 +804,7 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         ISwordPart center = m_swordData.FindPart(ESwordPartType.Body);
@@ -819,7 +819,7 @@ public class Blader : IController
             CutToRight(true, m_swordData.GetNode(center.Index, bound.y - 1), tempSet);
         }
         foreach (Node node in tempSet) {
-            array[node.swordIndex].Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            array[node.swordIndex].Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         // 开刃部分
@@ -840,10 +840,10 @@ public class Blader : IController
                 ISwordPart part = array[node.swordIndex];
                 Vector3 pos = node.real_changed;
                 SharpNode(node, bound2, pos, s.m_sharpWidth, isFront, tempSet);
-                part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+                part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
             }
             foreach (Node node in tempSet) {
-                array[node.swordIndex].Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+                array[node.swordIndex].Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
             }
 
             // 将当前开刃的阵面存储在这个集合里面，然后开刃动画里面需要排除已开刃的阵面
@@ -874,7 +874,7 @@ public class Blader : IController
             List<Node> list = kv.Value;
             for (int i = 0; i < kv.Value.Count; i++) {
                 Node follow = list[i];
-                array[follow.swordIndex].Vertexs[follow.vertexId] = follow.origin_changed = node.origin_changed;
+                array[follow.swordIndex].Vertices[follow.vertexId] = follow.origin_changed = node.origin_changed;
                 follow.real_changed = node.real_changed;
             }
         }

@@ -57,7 +57,7 @@ public interface ISwordPart
     Transform Mirror { get; }
     ESwordDirection Direction { get; }
     ESwordPartType PartType { get; }
-    Vector3[] Vertexs { get; }
+    Vector3[] Vertices { get; }
     Vector2[] Uvs { get; }
     Mesh Mesh { get; }
 

@@ -105,7 +105,7 @@ public class SwordData : ISword
 			m_swordParts[i] = part;
 
 			// Caches every node up front so RefreshNode and ResetNode reach all of them.
-			for (int j = 0; j < part.Vertexs.Length; j++)
+			for (int j = 0; j < part.Vertices.Length; j++)
 			{
 				m_nodeList.Add(GetNode(i, j));
 			}
@@ -362,7 +362,7 @@ public class SwordData : ISword
 		}
 
 		ISwordPart part = m_swordParts[swordIndex];
-		Vector3 origin = part.Vertexs[vertexId];
+		Vector3 origin = part.Vertices[vertexId];
 		// Nodes are cached, so callers share one instance per vertex and see each other's changes.
 		Node node = new Node(swordIndex, vertexId, origin, OriginToReal(origin), part.IsSharp(vertexId));
 		m_nodeCacheMap.Add(hash, node);

@@ -49,7 +49,7 @@ public class SwordPartData : ISwordPart
     public Transform Mirror { get; }
     public ESwordDirection Direction { get; }
     public ESwordPartType PartType { get; }
-    public Vector3[] Vertexs { get; }
+    public Vector3[] Vertices { get; }
     public Vector2[] Uvs { get; private set; }
     public Mesh Mesh { get; }
     private readonly Vector2Int m_validBound;
@@ -65,7 +65,7 @@ public class SwordPartData : ISwordPart
         // other instances.
         Mesh mesh = GameObject.Instantiate(mf.sharedMesh);
         mf.sharedMesh = mesh;
-        Vertexs = mesh.vertices;
+        Vertices = mesh.vertices;
         Uvs = mesh.uv;
         // uv2 starts as a copy of the primary UVs; Refresh and Reset write into uv2 while uv stays
         // the reference set.
@@ -227,8 +227,8 @@ public class SwordPartData : ISwordPart
     /// </summary>
     public void Refresh()
     {
-        // Vertexs is the array the mesh reads from; edits to it show only after this reassignment.
-        Mesh.vertices = Vertexs;
+        // Vertices is the array the mesh reads from; edits to it show only after this reassignment.
+        Mesh.vertices = Vertices;
         Mesh.uv2 = Uvs;
         Mesh.RecalculateNormals();
     }
