@@ -15,7 +15,7 @@ public class Grinder : MonoBehaviour, IControlTool
     [Header("纵向细分数")]
     public int m_ySegment = 20;
     [Header("大小")]
-    public Vector3 m_sacle = Vector3.one;
+    public Vector3 m_scale = Vector3.one;
     [Header("转速")]
     [SerializeField]
     private float m_rotateSpeed = 360;
@@ -72,17 +72,17 @@ public class Grinder : MonoBehaviour, IControlTool
         List<int> triangles = new List<int>();
         List<Vector3> vertices = new List<Vector3>();
         List<Vector2> uvs = new List<Vector2>();
-        // xDelta / 2 is the column step, so columns span 0..m_sacle.x before the offset centres
+        // xDelta / 2 is the column step, so columns span 0..m_scale.x before the offset centres
         // them on x = 0.
-        float xDelta = m_sacle.x * 2 / (m_xSegment - 1);
-        Vector3 offset = Vector3.right * m_sacle.x / 2;
+        float xDelta = m_scale.x * 2 / (m_xSegment - 1);
+        Vector3 offset = Vector3.right * m_scale.x / 2;
         // Ring count is m_ySegment + 1: the last ring sits at 360 degrees and duplicates the first
         // ring's positions so the seam gets its own UV v = 1.
         for (int i = 0; i < m_ySegment + 1; i++)
         {
             float angle = i * (360 / (float)m_ySegment);
-            float z = -Mathf.Cos(angle * Mathf.Deg2Rad) * m_sacle.z / 2;
-            float y = Mathf.Sin(angle * Mathf.Deg2Rad) * m_sacle.z / 2;
+            float z = -Mathf.Cos(angle * Mathf.Deg2Rad) * m_scale.z / 2;
+            float y = Mathf.Sin(angle * Mathf.Deg2Rad) * m_scale.z / 2;
             // The curve pushes each vertex along this per-ring direction, so the curve value acts
             // as a radial offset from the tube surface.
             Vector3 downDir = Quaternion.Euler(new Vector3(angle, 0, 0)) * Vector3.back;
@@ -108,7 +108,7 @@ public class Grinder : MonoBehaviour, IControlTool
                 }
             }
         }
-        vertices.Add(Vector3.left * m_sacle.x / 2);
+        vertices.Add(Vector3.left * m_scale.x / 2);
         uvs.Add(new Vector2(0f, 0f));
         int leftIndex = vertices.Count - 1;
         for (int i = 0; i < m_ySegment; i++)
@@ -123,7 +123,7 @@ public class Grinder : MonoBehaviour, IControlTool
             triangles.Add(i * m_xSegment);
         }
 
-        vertices.Add(Vector3.right * m_sacle.x / 2);
+        vertices.Add(Vector3.right * m_scale.x / 2);
         uvs.Add(new Vector2(0.95f, 0f));
         int rightIndex = vertices.Count - 1;
         for (int i = 0; i < m_ySegment; i++)
@@ -155,10 +155,10 @@ public class Grinder : MonoBehaviour, IControlTool
         List<int> triangles = new List<int>();
         List<Vector3> vertices = new List<Vector3>();
         List<Vector2> uvs = new List<Vector2>();
-        float xDelta = m_sacle.x * 2 / (m_xSegment - 1);
-        float yDelta = m_sacle.y;
+        float xDelta = m_scale.x * 2 / (m_xSegment - 1);
+        float yDelta = m_scale.y;
 
-        Vector3 offset = Vector3.right * m_sacle.x / 2;
+        Vector3 offset = Vector3.right * m_scale.x / 2;
         Vector3 downDir = Vector3.back;
         for (int i = 0; i < m_xSegment; i++)
         {
