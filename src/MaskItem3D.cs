@@ -41,8 +41,8 @@ public class MaskItem3D : MonoBehaviour
             var mat = render.material;
             mat.SetInt("_StencilID", m_ID);
             mat.SetInt("_StencilOperation", (int)m_Operation);
-            mat.SetInt("_StencilWriteMask", (int)m_WriteMask);
-            mat.SetInt("_StencilReadMask", (int)m_ReadMask);
+            mat.SetInt("_StencilWriteMask", m_WriteMask);
+            mat.SetInt("_StencilReadMask", m_ReadMask);
         }
     }
 
@@ -54,7 +54,7 @@ public class MaskItem3D : MonoBehaviour
         var mat = img.material;
         mat.SetInt("_StencilID", m_ID);
         mat.SetInt("_StencilOperation", (int)m_Operation);
-        mat.SetInt("_StencilWriteMask", (int)m_WriteMask);
-        mat.SetInt("_StencilReadMask", (int)m_ReadMask);
+        mat.SetInt("_StencilWriteMask", m_WriteMask);
+        mat.SetInt("_StencilReadMask", m_ReadMask);
     }
 }
