@@ -77,9 +77,9 @@ public class Step //关卡步骤
         {
             // The update action fires only when the value moves by more than 0.01, so many tiny
             // increments in a row never trigger it even if their sum is large.
-            float curValue = m_curValue;
+            float oldValue = m_curValue;
             m_curValue = value;
-            if (Mathf.Abs(curValue - m_curValue) > 0.01f) onStepUpdateAction?.Invoke();
+            if (Mathf.Abs(oldValue - m_curValue) > 0.01f) onStepUpdateAction?.Invoke();
         }
     }
 
