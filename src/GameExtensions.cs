@@ -23,9 +23,9 @@ public static class GameExtensions
         }
 
         var f = t * (values.Length - 1);
-        var s = Mathf.CeilToInt(f);
-        var e = Mathf.FloorToInt(f);
-        return Mathf.Lerp(Mathf.Max(values[e], 0), Mathf.Max(values[s], 0), f - e);
+        var upper = Mathf.CeilToInt(f);
+        var lower = Mathf.FloorToInt(f);
+        return Mathf.Lerp(Mathf.Max(values[lower], 0), Mathf.Max(values[upper], 0), f - lower);
     }
 
     /// <summary>
