@@ -81,15 +81,15 @@ public class SwordPartData : ISwordPart
             case ESwordDirection.Top:
             case ESwordDirection.Bottom:
                 Renderer rendererSide = Root.GetComponent<Renderer>();
-                Material settings = GameManager.Instance.SideMat;
-                Mirror.GetComponent<Renderer>().sharedMaterial = settings;
-                rendererSide.sharedMaterial = settings;
+                Material material = GameManager.Instance.SideMat;
+                Mirror.GetComponent<Renderer>().sharedMaterial = material;
+                rendererSide.sharedMaterial = material;
                 break;
             case ESwordDirection.Center:
                 Renderer rendererFace = Root.GetComponent<Renderer>();
-                settings = GameManager.Instance.BaseMat;
-                Mirror.GetComponent<Renderer>().sharedMaterial = settings;
-                rendererFace.sharedMaterial = settings;
+                material = GameManager.Instance.BaseMat;
+                Mirror.GetComponent<Renderer>().sharedMaterial = material;
+                rendererFace.sharedMaterial = material;
                 break;
         }
     }
