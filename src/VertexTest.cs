@@ -20,9 +20,9 @@ public class VertexTest : MonoBehaviour
             return;
         Transform partRoot = transform.parent;
         Transform root = partRoot.parent;
-        Vector3[] vty = mf.sharedMesh.vertices;
+        Vector3[] vertices = mf.sharedMesh.vertices;
         // Clamping keeps an index past the mesh end from throwing.
-        m_originPoint = vty[Mathf.Clamp(m_index, 0, vty.Length - 1)];
+        m_originPoint = vertices[Mathf.Clamp(m_index, 0, vertices.Length - 1)];
         m_realPoint = SwordData.OriginToReal(root.localRotation, root.localScale, m_originPoint, partRoot.localPosition);
         Gizmos.color = m_color;
         Gizmos.DrawSphere(m_realPoint, m_radius);
