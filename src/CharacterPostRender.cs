@@ -32,7 +32,7 @@ public class CharacterPostRender : MonoBehaviour
         for (int i = 0; i < m_iteration; i++)
         {
             // Every pass leaves its result in rtBuffer2. The first pass writes there directly;
-            // later passes blur into rtBuffer and copy it back. Line 45 relies on this.
+            // later passes blur into rtBuffer and copy it back.
             if (i == 0)
             {
                 Graphics.Blit(rtBuffer, rtBuffer2, m_material);
