@@ -283,8 +283,8 @@ public class Effect
                             // move is accepted only while the ring would stay within one
                             // phase1-to-phase2 length of the phase 2 point, so it cannot pass the
                             // start.
-                            var tmp = (m_stepData.m_finalInkRingPointPhase2 - (m_inkRing.position + m_inkRingDir * -diff.z)).sqrMagnitude;
-                            if (tmp < m_inkRingSquareLength)
+                            var sqrDistance = (m_stepData.m_finalInkRingPointPhase2 - (m_inkRing.position + m_inkRingDir * -diff.z)).sqrMagnitude;
+                            if (sqrDistance < m_inkRingSquareLength)
                             {
                                 move = true;
                                 m_inkRing.position += m_inkRingDir * -diff.z;
@@ -297,8 +297,8 @@ public class Effect
                             // before the ring reaches the end.
                             move = true;
                             m_inkRing.position += m_inkRingDir * -diff.z;
-                            var tmp = (m_stepData.m_finalInkRingPointPhase1 - (m_inkRing.position + m_inkRingDir * -diff.z)).sqrMagnitude;
-                            if (tmp >= m_inkRingSquareLength)
+                            var sqrDistance = (m_stepData.m_finalInkRingPointPhase1 - (m_inkRing.position + m_inkRingDir * -diff.z)).sqrMagnitude;
+                            if (sqrDistance >= m_inkRingSquareLength)
                             {
                                 // Clearing both flags before CompletePhase2 stops later frames
                                 // from reading input while the finish sequence runs; the return
