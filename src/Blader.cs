@@ -223,12 +223,12 @@ public class Blader : IController
                 }
                 // The effect markers take the row positions of the extreme targets but are pinned
                 // to the extreme X values.
-                Vector3 leftTransform = m_swordData.GetNode(center.Index, minId).real;
-                leftTransform.x = min;
-                Vector3 rightTransform = m_swordData.GetNode(center.Index, maxId).real;
-                rightTransform.x = max;
+                Vector3 leftPoint = m_swordData.GetNode(center.Index, minId).real;
+                leftPoint.x = min;
+                Vector3 rightPoint = m_swordData.GetNode(center.Index, maxId).real;
+                rightPoint.x = max;
 
-                m_manager.Effect.SetEffect(m_curStep, leftTransform, rightTransform);
+                m_manager.Effect.SetEffect(m_curStep, leftPoint, rightPoint);
                 break;
 
             case EGamePhase.Revamp:
@@ -251,7 +251,7 @@ public class Blader : IController
         }
         m_changedNodeSet.Clear();
         bool canEffect = m_effectTimer <= 0;
-        bool canSoundEffect = false;
+        bool soundPlayed = false;
         EGamePhase phase = m_curStep.m_phase;
         bool isFront = m_curStep.m_face.IsFront();
         // 研磨的部分
@@ -345,10 +345,10 @@ public class Blader : IController
                             m_firePool.Despawn(effect);
                         }, this);
                         
-                        if (!canSoundEffect && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
+                        if (!soundPlayed && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
                             // 音效
                             SingletonStatic<AudioManagerStatic>.Instance.PlaySound(ESoundType_Static.Grind_Sharp.ToString());
-                            canSoundEffect = true;
+                            soundPlayed = true;
                         }
                     }
 
@@ -380,10 +380,10 @@ public class Blader : IController
 
                     if (canEffect) {
                         m_effectTimer = EFFECT_INTERVAL * 0.75f;
-                        if (!canSoundEffect && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
+                        if (!soundPlayed && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
                             // 音效
                             SingletonStatic<AudioManagerStatic>.Instance.PlaySound(ESoundType_Static.Grind_Repair.ToString());
-                            canSoundEffect = true;
+                            soundPlayed = true;
                         }
                     }
                     m_changedNodeSet.Add(node);
@@ -437,10 +437,10 @@ public class Blader : IController
                 // Otherwise the seams between parts would open.
                 if (m_swordData.FollowDataMap.TryGetValue(node, out List<Node> cacheList)) {
                     for (int i = 0; i < cacheList.Count; i++) {
-                        Node temp = cacheList[i];
-                        array[temp.swordIndex].Vertices[temp.vertexId] = temp.origin_changed = node.origin_changed;
-                        temp.real_changed = node.real_changed;
-                        m_refreshPartSet.Add(temp.swordIndex);
+                        Node follow = cacheList[i];
+                        array[follow.swordIndex].Vertices[follow.vertexId] = follow.origin_changed = node.origin_changed;
+                        follow.real_changed = node.real_changed;
+                        m_refreshPartSet.Add(follow.swordIndex);
                     }
                 }
             }
@@ -833,13 +833,13 @@ public class Blader : IController
             m_swordData.RefreshNode();
             CalculateSharpValue(s.m_face, s.m_sharpWidth);
             bool isFront = s.m_face.IsFront();
-            Vector2Int bound2 = m_swordData.GetValidBound(isFront);
+            Vector2Int sharpBound = m_swordData.GetValidBound(isFront);
             tempSet.Clear();
             for (int j = 0; j < m_neededSharpNodeList.Count; j++) {
                 Node node = m_neededSharpNodeList[j];
                 ISwordPart part = array[node.swordIndex];
                 Vector3 pos = node.real_changed;
-                SharpNode(node, bound2, pos, s.m_sharpWidth, isFront, tempSet);
+                SharpNode(node, sharpBound, pos, s.m_sharpWidth, isFront, tempSet);
                 part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
             }
             foreach (Node node in tempSet) {
@@ -956,9 +956,9 @@ public class Blader : IController
         for (int i = bound.x; i <= (bound.y - 2); i += 2) {
             float pre = m_sharpPointMap[i];
             float next = m_sharpPointMap[i+2];
-            float offset2 = pre - next;
+            float gap = pre - next;
             //过滤平滑范围大的
-            if (Mathf.Abs(offset2) > sharpWidth * 2) {
+            if (Mathf.Abs(gap) > sharpWidth * 2) {
                 m_sharpPointMap[i] = Mathf.Lerp(pre,next,0.5f);
             }
         }
