@@ -59,16 +59,16 @@ public static class GameExtensions
     /// </summary>
     public static List<T> Shuffle<T>(this List<T> list)
     {
-        var examples = new List<T>(list);
-        for (var i = 0; i < examples.Count; i++)
+        var shuffled = new List<T>(list);
+        for (var i = 0; i < shuffled.Count; i++)
         {
-            var r = UnityEngine.Random.Range(0, examples.Count);
-            var t = examples[i];
-            examples[i] = examples[r];
-            examples[r] = t;
+            var r = UnityEngine.Random.Range(0, shuffled.Count);
+            var t = shuffled[i];
+            shuffled[i] = shuffled[r];
+            shuffled[r] = t;
         }
 
-        return examples;
+        return shuffled;
     }
 
     public static void AddIfNoExist<T>(this List<T> list, T item)
