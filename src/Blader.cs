@@ -12,7 +12,7 @@ public class Blader : IController
     private SwordData m_swordData;
 
     // 每次变化后触发
-    public System.Action<EGamePhase> onBlandEvent;
+    public System.Action<EGamePhase> onBladeEvent;
 
     /// <summary>
     /// 存放复制出来的碎片物体的容器
@@ -72,8 +72,8 @@ public class Blader : IController
         
         ParticleSystem inkEffect = Object.Instantiate(SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>("resources/@effect/InkEffect.prefab",ResourceCacheType.rctRefAdd)).GetComponent<ParticleSystem>();
         var emitParams = new ParticleSystem.EmitParams();
-        var loadResource = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>("resources/@effect/BladeEffect.prefab",ResourceCacheType.rctRefAdd);
-        m_firePool = new SimpleComponentPool<ParticleSystem>(loadResource, 5, ps =>
+        var firePrefab = SingletonStatic<HydraResourceMgr>.Instance.LoadResource<GameObject>("resources/@effect/BladeEffect.prefab",ResourceCacheType.rctRefAdd);
+        m_firePool = new SimpleComponentPool<ParticleSystem>(firePrefab, 5, ps =>
         {
             ps.GetComponentInChildren<ParticleCollisionListener>().onCollision = evnt =>
             {
@@ -129,14 +129,14 @@ public class Blader : IController
             MakeBrick();
             List<Step> list = m_stepData.m_stepList;
             for (int i = 0; i < list.Count; i++) {
-                Step si = list[i];
-                if (si.m_phase != EGamePhase.Grinder) continue;
-                float[] values = si.m_values;
+                Step step = list[i];
+                if (step.m_phase != EGamePhase.Grinder) continue;
+                float[] values = step.m_values;
                 Vector2Int bound = m_swordData.ValidBound;
                 int index = 0;
                 // Rows come in pairs, top and bottom, so keys step by 2. For example, with bound.y
                 // = 20 on the front face the keys are 19, 17, 15, and so on.
-                int key = bound.y - (si.m_face.IsFront() ? 1 : 0);
+                int key = bound.y - (step.m_face.IsFront() ? 1 : 0);
                 while (index < values.Length) {
                     // Each grind step contributes one value per two vertex rows, walking down from
                     // the top of the valid bound; the front face starts one row lower. Overlapping
@@ -223,12 +223,12 @@ public class Blader : IController
                 }
                 // The effect markers take the row positions of the extreme targets but are pinned
                 // to the extreme X values.
-                Vector3 leftTransform = m_swordData.GetNode(center.Index, minId).real;
-                leftTransform.x = min;
-                Vector3 rightTransform = m_swordData.GetNode(center.Index, maxId).real;
-                rightTransform.x = max;
+                Vector3 leftPoint = m_swordData.GetNode(center.Index, minId).real;
+                leftPoint.x = min;
+                Vector3 rightPoint = m_swordData.GetNode(center.Index, maxId).real;
+                rightPoint.x = max;
 
-                m_manager.Effect.SetEffect(m_curStep, leftTransform, rightTransform);
+                m_manager.Effect.SetEffect(m_curStep, leftPoint, rightPoint);
                 break;
 
             case EGamePhase.Revamp:
@@ -251,11 +251,11 @@ public class Blader : IController
         }
         m_changedNodeSet.Clear();
         bool canEffect = m_effectTimer <= 0;
-        bool canSoundEffect = false;
+        bool soundPlayed = false;
         EGamePhase phase = m_curStep.m_phase;
         bool isFront = m_curStep.m_face.IsFront();
         // 研磨的部分
-        Vector3 pos = tool.Transform.position, size = tool.Size, halfSize = size / 2, extra = Vector3.zero;
+        Vector3 pos = tool.Transform.position, size = tool.Size, halfSize = size / 2;
         float vertexLength = m_swordData.VertexLength, left, right, top = pos.z + halfSize.z, line, bottom;
         switch (phase) {
             case EGamePhase.Grinder:
@@ -345,10 +345,10 @@ public class Blader : IController
                             m_firePool.Despawn(effect);
                         }, this);
                         
-                        if (!canSoundEffect && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
+                        if (!soundPlayed && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
                             // 音效
                             SingletonStatic<AudioManagerStatic>.Instance.PlaySound(ESoundType_Static.Grind_Sharp.ToString());
-                            canSoundEffect = true;
+                            soundPlayed = true;
                         }
                     }
 
@@ -380,10 +380,10 @@ public class Blader : IController
 
                     if (canEffect) {
                         m_effectTimer = EFFECT_INTERVAL * 0.75f;
-                        if (!canSoundEffect && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
+                        if (!soundPlayed && GameExtensions.Contains(m_swordData.ValidBound_Changed, node.vertexId)) {
                             // 音效
                             SingletonStatic<AudioManagerStatic>.Instance.PlaySound(ESoundType_Static.Grind_Repair.ToString());
-                            canSoundEffect = true;
+                            soundPlayed = true;
                         }
                     }
                     m_changedNodeSet.Add(node);
@@ -409,7 +409,7 @@ public class Blader : IController
             int offset = isFront ? 1 : -1;
             foreach (Node node in m_changedNodeSet) {
                 ISwordPart part = array[node.swordIndex];
-                part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin((node.real_changed));
+                part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin((node.real_changed));
 
                 // 计算深度
                 if (part.PartType == ESwordPartType.Body) {
@@ -435,12 +435,12 @@ public class Blader : IController
 
                 // Follow vertices share position with a body vertex, so they are moved together.
                 // Otherwise the seams between parts would open.
-                if (m_swordData.FollowCacheArray.TryGetValue(node, out List<Node> cacheList)) {
+                if (m_swordData.FollowDataMap.TryGetValue(node, out List<Node> cacheList)) {
                     for (int i = 0; i < cacheList.Count; i++) {
-                        Node temp = cacheList[i];
-                        array[temp.swordIndex].Vertexs[temp.vertexId] = temp.origin_changed = node.origin_changed;
-                        temp.real_changed = node.real_changed;
-                        m_refreshPartSet.Add(temp.swordIndex);
+                        Node follow = cacheList[i];
+                        array[follow.swordIndex].Vertices[follow.vertexId] = follow.origin_changed = node.origin_changed;
+                        follow.real_changed = node.real_changed;
+                        m_refreshPartSet.Add(follow.swordIndex);
                     }
                 }
             }
@@ -448,7 +448,7 @@ public class Blader : IController
             foreach (int id in m_refreshPartSet) {
                 array[id].Refresh();
             }
-            onBlandEvent?.Invoke(phase);
+            onBladeEvent?.Invoke(phase);
         }
 
         // 研磨特有音效
@@ -560,10 +560,10 @@ public class Blader : IController
                     debrisTf.position = swordTf.position + swordTf.rotation * m_swordData.m_swordOffset * swordTf.localScale.x;
                     debrisTf.rotation = swordTf.rotation;
 
-                    MeshFilter[] filters = new MeshFilter[3];
+                    MeshFilter[] filters = new MeshFilter[SwordData.PART_COUNT];
                     // This assumes the sword has exactly three parts, indexed 0 to 2, matching
                     // CutToRight and CutToLeft.
-                    for (int i = 0; i < 3; i++) {
+                    for (int i = 0; i < SwordData.PART_COUNT; i++) {
                         // 完全复制出一份刀Mesh部件
                         List<Vector3> vertex = new List<Vector3>();
                         List<int> indices = new List<int>();
@@ -717,8 +717,7 @@ public class Blader : IController
         for (int i = 0; i < m_topNodeList.Count; i++) {
             Node node = m_topNodeList[i];
             ISwordPart part = array[node.swordIndex];
-            float z = line;
-            node.real_changed.z = z;
+            node.real_changed.z = line;
             // Edge vertices, body vertices, and the follow vertices touching the body are raised
             // to the brick thickness. The remaining follow vertices keep their height and form the
             // thin outer rim.
@@ -728,29 +727,28 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
         for (int i = 0; i < m_bottomNodeList.Count; i++) {
             Node node = m_bottomNodeList[i];
             ISwordPart part = array[node.swordIndex];
-            float z = bottom;
-            node.real_changed.z = z;
+            node.real_changed.z = bottom;
             if (node.isSharp ||
                 part.PartType == ESwordPartType.Body ||
                 part.PartType == ESwordPartType.Follow && (part.Direction == ESwordDirection.Front && SwordPartData.IsBottom(node.vertexId) ||
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         // This runs after all body nodes are placed, so followers copy their final positions.
-        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowCacheArray) {
+        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowDataMap) {
             Node node = kv.Key;
             List<Node> list = kv.Value;
             for (int i = 0; i < kv.Value.Count; i++) {
                 Node follow = list[i];
-                array[follow.swordIndex].Vertexs[follow.vertexId] = follow.origin_changed = node.origin_changed;
+                array[follow.swordIndex].Vertices[follow.vertexId] = follow.origin_changed = node.origin_changed;
                 follow.real_changed = node.real_changed;
             }
         }
@@ -788,7 +786,7 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         for (int i = 0; i < m_bottomNodeList.Count; i++) {
@@ -806,7 +804,7 @@ public class Blader : IController
                  part.Direction == ESwordDirection.Bottom && SwordPartData.IsTop(node.vertexId))) {
                 node.real_changed.y = thickness;
             }
-            part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         ISwordPart center = m_swordData.FindPart(ESwordPartType.Body);
@@ -821,7 +819,7 @@ public class Blader : IController
             CutToRight(true, m_swordData.GetNode(center.Index, bound.y - 1), tempSet);
         }
         foreach (Node node in tempSet) {
-            array[node.swordIndex].Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+            array[node.swordIndex].Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
         }
 
         // 开刃部分
@@ -835,17 +833,17 @@ public class Blader : IController
             m_swordData.RefreshNode();
             CalculateSharpValue(s.m_face, s.m_sharpWidth);
             bool isFront = s.m_face.IsFront();
-            Vector2Int bound2 = m_swordData.GetValidBound(isFront);
+            Vector2Int sharpBound = m_swordData.GetValidBound(isFront);
             tempSet.Clear();
             for (int j = 0; j < m_neededSharpNodeList.Count; j++) {
                 Node node = m_neededSharpNodeList[j];
                 ISwordPart part = array[node.swordIndex];
                 Vector3 pos = node.real_changed;
-                SharpNode(node, bound2, pos, s.m_sharpWidth, isFront, tempSet);
-                part.Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+                SharpNode(node, sharpBound, pos, s.m_sharpWidth, isFront, tempSet);
+                part.Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
             }
             foreach (Node node in tempSet) {
-                array[node.swordIndex].Vertexs[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
+                array[node.swordIndex].Vertices[node.vertexId] = node.origin_changed = m_swordData.RealToOrigin(node.real_changed);
             }
 
             // 将当前开刃的阵面存储在这个集合里面，然后开刃动画里面需要排除已开刃的阵面
@@ -871,12 +869,12 @@ public class Blader : IController
         }
         
         m_changedNodeSet.Clear();
-        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowCacheArray) {
+        foreach (KeyValuePair<Node, List<Node>> kv in m_swordData.FollowDataMap) {
             Node node = kv.Key;
             List<Node> list = kv.Value;
             for (int i = 0; i < kv.Value.Count; i++) {
                 Node follow = list[i];
-                array[follow.swordIndex].Vertexs[follow.vertexId] = follow.origin_changed = node.origin_changed;
+                array[follow.swordIndex].Vertices[follow.vertexId] = follow.origin_changed = node.origin_changed;
                 follow.real_changed = node.real_changed;
             }
         }
@@ -958,9 +956,9 @@ public class Blader : IController
         for (int i = bound.x; i <= (bound.y - 2); i += 2) {
             float pre = m_sharpPointMap[i];
             float next = m_sharpPointMap[i+2];
-            float offset2 = pre - next;
+            float gap = pre - next;
             //过滤平滑范围大的
-            if (Mathf.Abs(offset2) > sharpWidth * 2) {
+            if (Mathf.Abs(gap) > sharpWidth * 2) {
                 m_sharpPointMap[i] = Mathf.Lerp(pre,next,0.5f);
             }
         }
@@ -1096,22 +1094,22 @@ public class Blader : IController
         ISwordPart center = m_swordData.FindPart(ESwordDirection.Center);
         // 记录有效节点中融累计超出娄子值个数
         int count = 0;
-        int le = m_swordData.GetMaxIndex(m_curStep.m_face);
+        int vertexId = m_swordData.GetMaxIndex(m_curStep.m_face);
         float[] values = m_curStep.m_values;
         float totalProgress = 0;
         float max = 0;
-        for (int i = 0; i < values.Length; i++, le -= 2) {
+        for (int i = 0; i < values.Length; i++, vertexId -= 2) {
             float limit = values[i];
             if(limit < 0) continue;
             max += limit;
             // 大于changedlist的上限，说明是未进行研磨的节点
-            if (le > m_swordData.ValidBound_Changed.y) {
+            if (vertexId > m_swordData.ValidBound_Changed.y) {
                 count++;
                 totalProgress += limit;
                 continue;
             }
             // 获取到对应的节点
-            Node node = m_swordData.GetNode(center.Index, le);
+            Node node = m_swordData.GetNode(center.Index, vertexId);
             // 当前高度
             float d = node.real_depth;
             totalProgress += Mathf.Min(d, limit);
@@ -1175,7 +1173,7 @@ public class Blader : IController
         int start = vertexId + (isFront ? 0 : -1);
         for (int j = start; j <= m_swordData.ValidBound.y; j++) {
             Node[] standSource = SwordPartData.IsTop(j) ? topArray : bottomArray;
-            for (int i = 0; i < 3; i++) {
+            for (int i = 0; i < SwordData.PART_COUNT; i++) {
                 Node node = m_swordData.GetNode(i, j);
                 node.real_changed.x = standSource[i].real_changed.x;
                 node.real_changed.z = standSource[i].real_changed.z;
@@ -1224,7 +1222,7 @@ public class Blader : IController
         int start = vertexId + (isFront ? 1 : 0);
         for (int j = start; j >= m_swordData.ValidBound.x; j--) {
             Node[] standSource = SwordPartData.IsTop(j) ? topArray : bottomArray;
-            for (int i = 0; i < 3; i++) {
+            for (int i = 0; i < SwordData.PART_COUNT; i++) {
                 Node node = m_swordData.GetNode(i, j);
                 node.real_changed.x = standSource[i].real_changed.x;
                 node.real_changed.z = standSource[i].real_changed.z;

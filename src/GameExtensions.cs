@@ -23,9 +23,9 @@ public static class GameExtensions
         }
 
         var f = t * (values.Length - 1);
-        var s = Mathf.CeilToInt(f);
-        var e = Mathf.FloorToInt(f);
-        return Mathf.Lerp(Mathf.Max(values[e], 0), Mathf.Max(values[s], 0), f - e);
+        var upper = Mathf.CeilToInt(f);
+        var lower = Mathf.FloorToInt(f);
+        return Mathf.Lerp(Mathf.Max(values[lower], 0), Mathf.Max(values[upper], 0), f - lower);
     }
 
     /// <summary>
@@ -59,16 +59,16 @@ public static class GameExtensions
     /// </summary>
     public static List<T> Shuffle<T>(this List<T> list)
     {
-        var examples = new List<T>(list);
-        for (var i = 0; i < examples.Count; i++)
+        var shuffled = new List<T>(list);
+        for (var i = 0; i < shuffled.Count; i++)
         {
-            var r = UnityEngine.Random.Range(0, examples.Count);
-            var t = examples[i];
-            examples[i] = examples[r];
-            examples[r] = t;
+            var r = UnityEngine.Random.Range(0, shuffled.Count);
+            var t = shuffled[i];
+            shuffled[i] = shuffled[r];
+            shuffled[r] = t;
         }
 
-        return examples;
+        return shuffled;
     }
 
     public static void AddIfNoExist<T>(this List<T> list, T item)
